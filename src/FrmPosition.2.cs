@@ -125,11 +125,11 @@ namespace XA_PA4
                                     Common.g_SystemInfo.nAxisNum,
                                     arrResult) == false)
             {
-                FrmCollationRst pFrm = new FrmCollationRst();
-                pFrm.EnableAxisNum = Common.g_SystemInfo.nAxisNum;
-                pFrm.ArrRslt = arrResult;
-                pFrm.CollationFlg = false;
-                pFrm.ShowDialog();
+                FrmCollationRst pFrmRst = new FrmCollationRst();
+                pFrmRst.EnableAxisNum = Common.g_SystemInfo.nAxisNum;
+                pFrmRst.ArrRslt = arrResult;
+                pFrmRst.CollationFlg = false;
+                pFrmRst.ShowDialog();
                 return;
             }
 
