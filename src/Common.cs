@@ -18,7 +18,7 @@ public static partial class Common
     #region 定数
 
     public const int D_MAX_AXIS_NUM = 4;                // 軸数
-    public const int D_POS_MAX = 256;                   // ポジション数（通信上は1～100(16進3桁)）
+    public const int D_POS_MAX = 256;                   // ポジション数（通信上は16進3桁の 001～100）
     public const int D_PRG_MAX = 50;                    // プログラム数
     public const int D_MAX_PRG_EXEC = 10;               // 同時実行プログラム数
     public const int D_MAX_PRG_STEP_1 = 255;            // 最大ステップ数（プログラムNo.1～D_PRG_STEP_CHG_IDX）
@@ -428,7 +428,7 @@ public static partial class Common
         public void ReadIni()
         {
             Dictionary<string, string> dicValue = ReadIniSection(D_SECTION);
-            nPort = (int)GetIniLong(dicValue, "Port", 1, 1, 256);
+            nPort = (int)GetIniLong(dicValue, "Port", 1, 0, int.MaxValue);
             nAxisNum = (int)GetIniLong(dicValue, "AxisNum", 4, 1, D_MAX_AXIS_NUM);
             nLanguage = (int)GetIniLong(dicValue, "Language", 0, 0, 1);
             nDispMmUnit = (int)GetIniLong(dicValue, "DispMmUnit", 0, 0, 1);
@@ -584,6 +584,11 @@ public static partial class Common
         public string strCondition = "";
         public string strResult = "";
         public string strComment = "";
+
+        public CommandData Clone()
+        {
+            return (CommandData)MemberwiseClone();
+        }
     }
 
     public class ProgramInfo
@@ -600,7 +605,7 @@ public static partial class Common
             info.strTitle = strTitle;
             foreach (CommandData cmd in arrCmdList)
             {
-                info.arrCmdList.Add(cmd.MemberwiseCloneData());
+                info.arrCmdList.Add(cmd.Clone());
             }
             return info;
         }

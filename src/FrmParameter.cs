@@ -556,12 +556,12 @@ namespace XA_PA4
 			{
 				foreach (string strLine in File.ReadAllLines(p_strPath, Encoding.GetEncoding("shift_jis")))
 				{
-					string[] strVals = strLine.Split(',');
-					int r = Array.IndexOf(m_strItems, strVals[0]);
 					if (strLine.Length == 0)
 					{
 						continue;
 					}
+					string[] strVals = strLine.Split(',');
+					int r = Array.IndexOf(m_strItems, strVals[0]);
 					if (r < 0 || strVals.Length < 2)
 					{
 						return false;

@@ -268,7 +268,7 @@ namespace C1.Win.C1FlexGrid
         public int Count
         {
             get { return List.Count; }
-            internal set
+            set
             {
                 if (value < List.Count) List.RemoveRange(value, List.Count - value);
                 while (List.Count < value) List.Add(new Column(m_Grid));
