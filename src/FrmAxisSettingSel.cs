@@ -5,7 +5,7 @@ namespace XA_PA4
 {
 	/// <summary>
 	/// ファイルを開く時、表示中のウィンドゥとファイルの軸設定が異なる場合に使用する設定を選択する。
-	/// 呼出し側は DialogResult を見ないため、OKのみとし閉じるボタンは表示しない
+	/// 呼出し側は DialogResult を見ないため、[×]で閉じた場合も選択中の項目（初期値：現在の設定）が使われる
 	/// </summary>
 	public class FrmAxisSettingSel : System.Windows.Forms.Form
 	{
@@ -107,7 +107,6 @@ namespace XA_PA4
 			this.Controls.Add(this.rdoFileSetting);
 			this.Controls.Add(this.rdoReadParam);
 			this.Controls.Add(this.btnOK);
-			this.ControlBox = false;
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;

@@ -231,6 +231,7 @@ namespace XA_PA4
 		{
 			Common.InitFormDisp(this);
 			btnBack.Visible = m_bDispBtnBack;
+			numAxis.Value = Math.Max(1, Math.Min(Common.D_MAX_AXIS_NUM, m_nInitAxisNum));
 
 			for (int i = 0; i < Common.D_MAX_AXIS_NUM; i++)
 			{
@@ -243,10 +244,10 @@ namespace XA_PA4
 				SelectIdx(cmbSize[i], dev.nDevSize);
 				SelectIdx(cmbSpeed[i], dev.nDevSpeed);
 				SelectIdx(cmbStroke[i], dev.nDevStroke);
-				chkPG[i].Checked = chkPG[i].Enabled && dev.nWithPG == 1;
-				chkWide[i].Checked = chkWide[i].Enabled && dev.nWideSlider == 1;
+				Common.DeviceDetail detail = GetDetail(i);
+				chkPG[i].Checked = detail != null && detail.bPgType && dev.nWithPG == 1;
+				chkWide[i].Checked = detail != null && detail.nWideSlider == 1 && dev.nWideSlider == 1;
 			}
-			numAxis.Value = Math.Max(1, Math.Min(Common.D_MAX_AXIS_NUM, m_nInitAxisNum));
 			numAxis_ValueChanged(null, null);
 		}
 

@@ -234,6 +234,9 @@ namespace XA_PA4
         /// </summary>
         public int ReverseSpeedValue(int p_nSizeIdx, string p_strSpeed, out string p_strSpeedName)
         {
+            // ワイドスライダは速度 L/H を M/N で送っているので元に戻す
+            if (p_strSpeed == "M") p_strSpeed = "L";
+            else if (p_strSpeed == "N") p_strSpeed = "H";
             p_strSpeedName = p_strSpeed;
             if (0 <= p_nSizeIdx && p_nSizeIdx < Common.g_arrDeviceList.Count)
             {
@@ -424,7 +427,7 @@ namespace XA_PA4
             long nShiftLine = p_rtPrint.Top;
 
             // タイトルとページ番号
-            string strPrint = Common.GetResourceStr(201) + " " + Common.GetResourceStr(202);
+            string strPrint = Common.GetResourceStr(202) + " " + Common.GetResourceStr(264);
             p_Graphics.DrawString(strPrint, fonNormalBold, Brushes.Black, p_rtPrint.Left, nShiftLine);
             nShiftLine += (long)p_Graphics.MeasureString(strPrint, fonNormalBold).Height + 20;
             strPrint = "Page：" + m_PrintInfo.nCurrentPage.ToString();

@@ -900,7 +900,10 @@ namespace XA_PA4
             this.lblStatus,
             this.lblPulsePerMm,
             this.lblMmPerPulse});
+            this.statusStrip1.AutoSize = false;
+            this.statusStrip1.Location = new System.Drawing.Point(0, 658);
             this.statusStrip1.Name = "statusStrip1";
+            this.statusStrip1.Size = new System.Drawing.Size(1000, 22);
             // 
             // lblStatus
             // 

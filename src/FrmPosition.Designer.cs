@@ -167,7 +167,6 @@ namespace XA_PA4
             ((System.ComponentModel.ISupportInitialize)(this.imgHomeGreen4)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox6)).BeginInit();
             this.groupBox8.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.numVel)).BeginInit();
             this.groupBox10.SuspendLayout();
             this.groupBox9.SuspendLayout();
             this.groupBox11.SuspendLayout();
@@ -290,13 +289,15 @@ namespace XA_PA4
             this.flgdProgram.AllowDragging = C1.Win.C1FlexGrid.AllowDraggingEnum.None;
             this.flgdProgram.AllowResizing = C1.Win.C1FlexGrid.AllowResizingEnum.None;
             this.flgdProgram.AllowSorting = C1.Win.C1FlexGrid.AllowSortingEnum.None;
-            this.flgdProgram.ColumnInfo = "21,1,0,0,0,25,Columns:0{Width:40;}\t";
+            this.flgdProgram.ColumnInfo = "21,1,0,0,0,25,Columns:0{Width:40;}\t1{Caption:\"1\";}\t2{Caption:\"2\";}\t3{Caption:\"3\";}\t4{Caption:\"4\";}\t5{Caption:\"5\";}\t6{Caption:\"6\";}\t7{Caption:\"7\";}\t" +
+    "8{Caption:\"8\";}\t9{Caption:\"9\";}\t10{Caption:\"10\";}\t11{Caption:\"11\";}\t12{Caption:\"12\";}\t13{Caption:\"13\";}\t14{Caption:\"14\";}\t" +
+    "15{Caption:\"15\";}\t16{Caption:\"16\";}\t17{Caption:\"17\";}\t18{Caption:\"18\";}\t19{Caption:\"19\";}\t20{Caption:\"20\";}\t";
             this.flgdProgram.KeyActionEnter = C1.Win.C1FlexGrid.KeyActionEnum.MoveAcross;
             this.flgdProgram.Location = new System.Drawing.Point(4, 4);
             this.flgdProgram.Name = "flgdProgram";
             this.flgdProgram.Rows.Count = 2;
             this.flgdProgram.Rows.DefaultSize = 23;
-            this.flgdProgram.Size = new System.Drawing.Size(544, 50);
+            this.flgdProgram.Size = new System.Drawing.Size(540, 46);
             this.flgdProgram.TabIndex = 0;
             this.flgdProgram.KeyDown += new System.Windows.Forms.KeyEventHandler(this.flgdProgram_KeyDown);
             this.flgdProgram.KeyPressEdit += new C1.Win.C1FlexGrid.KeyPressEditEventHandler(this.flgdProgram_KeyPressEdit);
@@ -1561,7 +1562,7 @@ namespace XA_PA4
             // 
             this.label28.Location = new System.Drawing.Point(64, 39);
             this.label28.Name = "label28";
-            this.label28.Size = new System.Drawing.Size(70, 13);
+            this.label28.Size = new System.Drawing.Size(70, 14);
             this.label28.TabIndex = 2;
             this.label28.Text = "(1～900)";
             this.label28.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -1589,7 +1590,7 @@ namespace XA_PA4
             // 
             this.label29.Location = new System.Drawing.Point(64, 77);
             this.label29.Name = "label29";
-            this.label29.Size = new System.Drawing.Size(70, 13);
+            this.label29.Size = new System.Drawing.Size(70, 14);
             this.label29.TabIndex = 5;
             this.label29.Text = "(10～2000)";
             this.label29.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -1617,7 +1618,7 @@ namespace XA_PA4
             // 
             this.lblUnit.Location = new System.Drawing.Point(64, 115);
             this.lblUnit.Name = "lblUnit";
-            this.lblUnit.Size = new System.Drawing.Size(70, 13);
+            this.lblUnit.Size = new System.Drawing.Size(70, 14);
             this.lblUnit.TabIndex = 8;
             this.lblUnit.Text = "pulse";
             this.lblUnit.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -1752,7 +1753,6 @@ namespace XA_PA4
             ((System.ComponentModel.ISupportInitialize)(this.imgHomeGreen4)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox6)).EndInit();
             this.groupBox8.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.numVel)).EndInit();
             this.groupBox10.ResumeLayout(false);
             this.groupBox9.ResumeLayout(false);
             this.groupBox11.ResumeLayout(false);

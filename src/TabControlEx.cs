@@ -21,6 +21,7 @@ namespace XA_PA4
 		public TabControlEx()
 		{
 			this.DrawMode = TabDrawMode.OwnerDrawFixed;
+			this.Padding = new Point(12, 3);		// 閉じるボタンの分だけタブを広げる
 		}
 
 		/// <summary>
@@ -35,8 +36,9 @@ namespace XA_PA4
 		protected override void OnDrawItem(DrawItemEventArgs e)
 		{
 			Rectangle rcTab = GetTabRect(e.Index);
-			e.Graphics.FillRectangle(SystemBrushes.Control, rcTab);
-			TextRenderer.DrawText(e.Graphics, TabPages[e.Index].Text, this.Font, new Rectangle(rcTab.X + 3, rcTab.Y, rcTab.Width - 3, rcTab.Height),
+			e.Graphics.FillRectangle(e.Index == SelectedIndex ? SystemBrushes.Window : SystemBrushes.Control, rcTab);
+			e.Graphics.DrawRectangle(SystemPens.ControlDark, rcTab.X, rcTab.Y, rcTab.Width - 1, rcTab.Height - 1);
+			TextRenderer.DrawText(e.Graphics, TabPages[e.Index].Text, this.Font, new Rectangle(rcTab.X + 4, rcTab.Y, rcTab.Width - 4, rcTab.Height),
 				SystemColors.ControlText, TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine);
 			Rectangle rcClose = GetCloseRect(e.Index);
 			using (Pen pen = new Pen(SystemColors.ControlDarkDark, 2))

@@ -15,7 +15,7 @@ Command lines:
       opens a pseudo-terminal itself and links it as ./COM0 (what ./start and the tests use;
       Mono opens the port name COM0 as a file in the working folder; the program needs
       LD_PRELOAD=stubs/ptyfix/ptyfix.so to open a pty). Prints the pty name when ready;
-      removes the link on SIGTERM/SIGINT.
+      removes its link on SIGTERM/SIGINT.
   socat pty,raw,echo=0,link=COM0 EXEC:"python3 stubs/controller/controller.py [options]"
       without --link it reads commands from stdin and writes replies to stdout.
 Options: --axes N (1-4, default 4)  --boot-ms MS (0RW says ready after MS, default 1000)
@@ -56,7 +56,7 @@ def num(s):
 def common_consts():
     """Program capacities from the build's Common class (skeleton values if it is missing)."""
     c = {'D_MAX_PRG_STEP_1': 255, 'D_MAX_PRG_STEP_2': 100, 'D_PRG_STEP_CHG_IDX': 10}
-    src = os.path.join(os.path.dirname(os.path.abspath(__file__)), '..', '..', 'src')
+    src = os.path.join(os.path.dirname(os.path.realpath(__file__)), '..', '..', 'src')
     for f in glob.glob(os.path.join(src, 'Common*.cs')):
         with open(f, encoding='utf-8', errors='replace') as fp:
             text = fp.read()
@@ -74,12 +74,12 @@ class Controller:
         self.t0 = self.last = time.monotonic()
         mask = (1 << a.axes) - 1
         # Registers: 32 characters each (frame offsets 4-35). Actuator: lead 6, 800 p/rev,
-        # max 6667 pulses, size 28, speed H, stroke 50 mm (device " 28H-050", no encoder).
+        # max 6667 pulses, size 28, speed H, stroke 50 mm, with encoder (device " 28H-050" with PG).
         self.reg = ['0' * 32] * 15
         self.reg[0] = '00' + h(mask, 2) + '0000000A00000001' + '0000' + '0' * 8
         self.reg[1] = '01' * 4 + ''.join('01' if i < a.axes else '00' for i in range(4)) + '0' * 16
         for i in range(4):
-            self.reg[3 + 3 * i] = '0000' + '00' + '0A0A0A' + '0000' + '00' + '0' * 14
+            self.reg[3 + 3 * i] = '0000' + '00' + '0A0A0A' + '0000' + '01' + '0' * 14
             self.reg[4 + 3 * i] = '00' + '06' + '0320' + '001A0B' + '0A' + '1C' + '48' + '0032' + '0' * 8
             self.reg[5 + 3 * i] = '0A' + '0' * 30
         self.axes = a.axes
@@ -414,6 +414,8 @@ def main():
     ap.add_argument('--set', action='append', default=[])
     ap.add_argument('-v', action='store_true')
     a = ap.parse_args()
+    if not (re.fullmatch('[0-9A-F]{7}', a.inputs) and re.fullmatch('[0-9]{3}', a.version)):
+        ap.error('--inputs needs 7 hex digits, --version 3 digits')
     ctl = Controller(a)
     if not a.link:
         return serve(ctl, 0, 1, a.v)
@@ -423,8 +425,8 @@ def main():
         os.unlink(a.link)
     os.symlink(os.ttyname(slave), a.link)
 
-    def bye(*_):
-        if os.path.islink(a.link):
+    def bye(*_):                                        # leave a link another run has taken
+        if os.path.islink(a.link) and os.readlink(a.link) == os.ttyname(slave):
             os.unlink(a.link)
         os._exit(0)
     signal.signal(signal.SIGTERM, bye)
