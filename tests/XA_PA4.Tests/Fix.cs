@@ -91,5 +91,17 @@ static class Fix
         return (Common.CommandData)p_Info.arrCmdList[p_nIdx];
     }
 
+    /// <summary>Types a value into a grid cell as a user does: the editor opens, then Enter validates and commits.</summary>
+    public static void Edit(C1.Win.C1FlexGrid.C1FlexGrid p_Grid, int p_nRow, int p_nCol, string p_strText)
+    {
+        p_Grid.Focus();
+        p_Grid.Row = p_nRow;
+        p_Grid.Col = p_nCol;
+        Ui.Call(p_Grid, "StartEditing", p_nRow, p_nCol, null);
+        p_Grid.Editor.Text = p_strText;
+        Ui.Call(p_Grid, "FinishEditing");
+        Ui.Pump(20);
+    }
+
     public static string[] Lines(string p_strPath) { return File.ReadAllLines(p_strPath, Sjis); }
 }
