@@ -1323,7 +1323,6 @@ namespace XA_PA4
             this.numVel.Name = "numVel";
             this.numVel.Size = new System.Drawing.Size(54, 19);
             this.numVel.TabIndex = 1;
-            this.numVel.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.numVel.Value = new decimal(new int[] {
             50,
             0,
@@ -1432,7 +1431,7 @@ namespace XA_PA4
             // 
             this.chkZProtect.Location = new System.Drawing.Point(8, 57);
             this.chkZProtect.Name = "chkZProtect";
-            this.chkZProtect.Size = new System.Drawing.Size(66, 18);
+            this.chkZProtect.Size = new System.Drawing.Size(74, 18);
             this.chkZProtect.TabIndex = 4;
             this.chkZProtect.Tag = "4234";
             this.chkZProtect.Text = "Z退避";
@@ -1440,9 +1439,9 @@ namespace XA_PA4
             // 
             // btnTeachMove
             // 
-            this.btnTeachMove.Location = new System.Drawing.Point(76, 53);
+            this.btnTeachMove.Location = new System.Drawing.Point(82, 53);
             this.btnTeachMove.Name = "btnTeachMove";
-            this.btnTeachMove.Size = new System.Drawing.Size(52, 25);
+            this.btnTeachMove.Size = new System.Drawing.Size(46, 25);
             this.btnTeachMove.TabIndex = 5;
             this.btnTeachMove.Tag = "4235";
             this.btnTeachMove.Text = "移動";
@@ -1714,7 +1713,7 @@ namespace XA_PA4
             // FrmPosition
             // 
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
-            this.ClientSize = new System.Drawing.Size(850, 560);
+            this.ClientSize = new System.Drawing.Size(850, 500);
             this.Controls.Add(this.flgdData);
             this.Controls.Add(this.frmTeaching);
             this.Controls.Add(this.framMove);

@@ -53,6 +53,27 @@ static class Fix
         return Prg(p_strName, "SAMPLE", "MOV,P1,,,,go", "TIM,1.00,,I3,,wait", "CALL,1,,,,", "DEND,,,,,end", "SR,1,,,,sub", "OUT,O2,1,,,", "SRET,,,,,");
     }
 
+    /// <summary>Runs a UI test with the controller stand-in on COM0 (p_strArgs: its options).</summary>
+    public static void Online(string p_strArgs, Action<FrmMain, Controller> p_Body)
+    {
+        using (var c = new Controller(p_strArgs)) Ui.Run(main => p_Body(main, c));
+    }
+
+    /// <summary>Reads a .prg as the program does (setup for the controller jobs).</summary>
+    public static Common.ProgramInfo ReadPrg(FrmMain p_Main, string p_strPath = null)
+    {
+        var info = new Common.ProgramInfo();
+        if (!p_Main.ReadPrgData(p_strPath ?? Prg5(), info)) throw new Exception("program not read");
+        return info;
+    }
+
+    /// <summary>Puts a program into the controller with the program's own write methods (setup).</summary>
+    public static void PutPrg(FrmMain p_Main, int p_nPrgNo, Common.ProgramInfo p_Info)
+    {
+        if (!p_Main.WritePrgTitle(p_nPrgNo, p_Info.strTitle) || !p_Main.WritePrgData(p_nPrgNo, Common.D_MAX_PRG_STEP_1, p_Info) || !p_Main.PrgDataEEPWrite(p_nPrgNo))
+            throw new Exception("program not written");
+    }
+
     /// <summary>Drops a file on the main window (the drag-and-drop path of J4/J7).</summary>
     public static void Drop(FrmMain p_Main, string p_strPath)
     {

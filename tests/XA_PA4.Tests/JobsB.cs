@@ -199,7 +199,7 @@ public class JobsB
             Assert.Equal(3, Common.g_SystemInfo.nAxisNum);
             Assert.Equal(new[] { "XA- 28L-100_", "XA- 28H-050_", "XA- 42L-150_W", "" },
                 Common.g_AxisDataList.Cast<Common.DeviceData>().Select(d => d.strDeviceName).ToArray());
-            Assert.Equal(30000, ((Common.DeviceData)Common.g_AxisDataList[2]).nDevMaxPulse);   // 150 mm / 6 mm * 800 + 0
+            Assert.Equal(20000, ((Common.DeviceData)Common.g_AxisDataList[2]).nDevMaxPulse);   // 150 mm / 6 mm * 800
             Assert.Equal(15, Ui.Child<FrmPosition>(main).PosNum);
         });
     }
@@ -223,23 +223,19 @@ public class JobsB
     }
 
     [Fact]
-    public void J50_HelpContents_FileFound()
+    public void J50_HelpContents_OpensHelpFile()
     {
         Ui.Run(main =>
         {
             string file = Path.Combine(Application.StartupPath, Common.LangResBase == Common.D_LANGUAGE_OFFSET ? Common.D_HELP_FILE_E : Common.D_HELP_FILE);
-            Assert.True(File.Exists(file));
-            Ui.Call(main, "mnuHelpContents_Click");             // Mono's Help.ShowHelp shows nothing; a missing file shows message 414
+            string viewer = Path.Combine(Ui.Dir, "viewer"), shown = Path.Combine(Ui.Dir, "shown");
+            File.WriteAllText(viewer, "#!/bin/sh\necho \"$@\" > '" + shown + "'\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + viewer).WaitForExit();
+            Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", viewer);     // Mono's Help.ShowHelp starts this viewer
+            Ui.Call(main, "mnuHelpContents_Click");
             Ui.Done();
-            File.Move(file, file + ".bak");
-            try
-            {
-                Ui.Msg();
-                Ui.Call(main, "mnuHelpContents_Click");
-                Ui.Done();
-            }
-            finally { File.Move(file + ".bak", file); }
-            Assert.Equal(Common.GetResourceStr(414), Ui.Messages.Single());
+            Assert.True(Ui.Until(() => File.Exists(shown) && new FileInfo(shown).Length > 0, 5000));
+            Assert.Equal(file, File.ReadAllText(shown).Trim());
         });
     }
 

@@ -51,6 +51,7 @@ static class Ui
             catch (Exception e) { ex = e is TargetInvocationException ? e.InnerException : e; }
             finally
             {
+                if (ex != null) Console.WriteLine("FAILED: " + ex.Message);
                 try { Close(main); } catch (Exception e) { ex = ex ?? e; }
                 tmr.Dispose();
                 Common.g_Comm.PortClose();
@@ -75,6 +76,9 @@ static class Ui
     {
         Common.g_CommandList.Clear();
         Common.g_arrDeviceList.Clear();
+        Common.g_arrFlgList.Clear();
+        Common.g_arrVariList.Clear();
+        Common.g_arrPosVariList.Clear();
         Common.g_Comm.PortClose();
         var main = new FrmMain();
         main.Show();
@@ -94,12 +98,18 @@ static class Ui
         {
             var p = f.GetType().GetProperty("DataEdit");
             if (p != null) p.SetValue(f, false);
+            Console.WriteLine("closing " + f.Name + " handle " + f.IsHandleCreated);
             Msg(DialogResult.No);
             f.Close();
+            var th = f.GetType().GetField("m_MonitorThread", Any)?.GetValue(f) as Thread;
+            Console.WriteLine("closed " + f.IsDisposed + " thread " + (th == null ? "-" : th.IsAlive.ToString()) + " script " + s_Script.Count);
             s_Script.Clear();
         }
+        Console.WriteLine("closing main");
         p_Main.Close();
+        Console.WriteLine("disposing main");
         p_Main.Dispose();
+        Console.WriteLine("disposed main");
         Pump(50);
     }
 
