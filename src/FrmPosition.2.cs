@@ -300,7 +300,7 @@ namespace XA_PA4
 
                     // ポジションデータをチェックする
                     if (m_pParent.CheckPos(pFrm.RevPosData,
-                        this.m_nStartIdx,
+                        posTargetNo.nStart,
                         arrSelectAxis,
                         arrResult1) == true)
                     {

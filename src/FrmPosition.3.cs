@@ -302,9 +302,10 @@ namespace XA_PA4
 			if( PosDataSwap == false )
 			{
 				// Grid rows are converted to 1-based position numbers, so row D_POS_DATA_ROW
-				// becomes 1. The values are swapped if the selection was dragged upward.
-				int nStart = flgdData.Row - D_POS_DATA_ROW + 1;
-				int nSel   = flgdData.RowSel - D_POS_DATA_ROW + 1;
+				// becomes the window's first position (m_nStartIdx + 1). The values are swapped if
+				// the selection was dragged upward.
+				int nStart = flgdData.Row - D_POS_DATA_ROW + 1 + m_nStartIdx;
+				int nSel   = flgdData.RowSel - D_POS_DATA_ROW + 1 + m_nStartIdx;
 				if( nSel < nStart )
 				{
 					int nSwap = nStart;
