@@ -163,6 +163,7 @@ namespace XA_PA4
 		public string GetOperationStr(long p_nValue, ArrayList p_arrAllowed)
 		{
 			int nKind = (int)(p_nValue / D_OPE_UNIT);
+			string strPlain = null;
 
 			foreach (string strFormat in p_arrAllowed)
 			{
@@ -172,6 +173,15 @@ namespace XA_PA4
 				{
 					return CodeToStr(p_nValue, D_OPE_UNIT, GetDecimals(strRange.Split('-')[0]));
 				}
+				if (strKey.Length == 0)
+				{
+					strPlain = strRange;
+				}
+			}
+			// 数値だけの書式(ACCの10倍値など)は単位を超えても数値として戻す
+			if (strPlain != null)
+			{
+				return CodeToStr(p_nValue, long.MaxValue, GetDecimals(strPlain.Split('-')[0]));
 			}
 			return "";
 		}

@@ -26,14 +26,26 @@ static class Ui
     static Form s_Waiting;
     static Stopwatch s_WaitingFor = new Stopwatch();
     static bool s_Busy;
+    static readonly HashSet<Form> s_Acting = new HashSet<Form>();   // forms an answer is working in (no time-out for them)
     /// <summary> texts of the message boxes answered so far </summary>
     public static readonly List<string> Messages = new List<string>();
     /// <summary> the splash closes itself (J1) instead of being closed at once </summary>
     public static bool KeepSplash;
     public static string Dir;           // a fresh folder for the test's files
+    static readonly List<string> s_Crashes = new List<string>();
+
+    static Ui()
+    {
+        AppDomain.CurrentDomain.UnhandledException += (s, e) => { lock (s_Crashes) s_Crashes.Add(e.ExceptionObject.ToString()); };
+    }
 
     /// <summary>Creates FrmMain (its Load runs, splash included), runs the body, closes everything.</summary>
-    public static void Run(Action<FrmMain> p_Body, int p_nTimeoutMs = 240000)
+    public static void Run(Action<FrmMain> p_Body, int p_nTimeoutMs = 240000) { Run(p_Body, true, p_nTimeoutMs); }
+
+    /// <summary>Runs the body on the STA thread with the answerer but without FrmMain (main is null).</summary>
+    public static void Bare(Action p_Body) { Run(m => p_Body(), false, 60000); }
+
+    static void Run(Action<FrmMain> p_Body, bool p_bMain, int p_nTimeoutMs)
     {
         Exception ex = null;
         var th = new Thread(() =>
@@ -44,14 +56,13 @@ static class Ui
             try
             {
                 tmr.Start();
-                main = NewMain();
+                if (p_bMain) main = NewMain();
                 p_Body(main);
                 Done();
             }
             catch (Exception e) { ex = e is TargetInvocationException ? e.InnerException : e; }
             finally
             {
-                if (ex != null) Console.WriteLine("FAILED: " + ex.Message);
                 try { Close(main); } catch (Exception e) { ex = ex ?? e; }
                 tmr.Dispose();
                 Common.g_Comm.PortClose();
@@ -59,7 +70,8 @@ static class Ui
                 System.IO.File.Delete(Path.Combine(Application.StartupPath, "XA_PA4.ini"));   // each test starts without settings
             }
         });
-        s_Script.Clear(); s_Errors.Clear(); Messages.Clear(); s_Waiting = null;
+        s_Script.Clear(); s_Errors.Clear(); Messages.Clear(); s_Acting.Clear(); s_Waiting = null;
+        lock (s_Crashes) s_Crashes.Clear();
         Dir = Path.Combine(Path.GetTempPath(), "xa_pa4_" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(Dir);
         th.SetApartmentState(ApartmentState.STA);
@@ -68,6 +80,7 @@ static class Ui
         bool bEnd = th.Join(p_nTimeoutMs);
         try { Directory.Delete(Dir, true); } catch { }
         Assert.True(bEnd, "the test did not end within " + p_nTimeoutMs + " ms");
+        lock (s_Crashes) Assert.True(s_Crashes.Count == 0, "exception on a program thread: " + string.Join("\n", s_Crashes));
         if (ex != null) throw new Exception(ex.GetType().Name + ": " + ex.Message + "\n" + ex.StackTrace, ex);
     }
 
@@ -94,22 +107,19 @@ static class Ui
         }
         Pump(50);
         if (p_Main == null || p_Main.IsDisposed) return;
+        Pump(300);
         foreach (Form f in p_Main.MdiChildren)
         {
+            var pos = f as FrmPosition;
+            if (pos != null && !pos.rdoInput.Checked) { pos.rdoInput.Checked = true; Pump(300); }
             var p = f.GetType().GetProperty("DataEdit");
             if (p != null) p.SetValue(f, false);
-            Console.WriteLine("closing " + f.Name + " handle " + f.IsHandleCreated);
             Msg(DialogResult.No);
             f.Close();
-            var th = f.GetType().GetField("m_MonitorThread", Any)?.GetValue(f) as Thread;
-            Console.WriteLine("closed " + f.IsDisposed + " thread " + (th == null ? "-" : th.IsAlive.ToString()) + " script " + s_Script.Count);
             s_Script.Clear();
         }
-        Console.WriteLine("closing main");
         p_Main.Close();
-        Console.WriteLine("disposing main");
         p_Main.Dispose();
-        Console.WriteLine("disposed main");
         Pump(50);
     }
 
@@ -142,6 +152,12 @@ static class Ui
         });
     }
 
+    /// <summary>Expects a common dialog (e.g. the print dialog) and closes it with p_Result.</summary>
+    public static void Dialog(DialogResult p_Result)
+    {
+        Add("common dialog", f => f.GetType().Name == "DialogForm", f => f.DialogResult = p_Result);
+    }
+
     static object FindDialog(Form f)
     {
         foreach (var fi in f.GetType().GetFields(Any))
@@ -169,7 +185,7 @@ static class Ui
         Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal && x.Visible && !x.IsDisposed);
         if (f == null) return;
         if (f is FrmSplash && !KeepSplash) { f.Close(); return; }
-        if (f is FrmSplash) return;
+        if (f is FrmSplash || s_Acting.Contains(f)) return;
         if (s_Script.Count > 0 && s_Script.Peek().Key(f))
         {
             var act = s_Script.Dequeue().Value;
@@ -178,8 +194,10 @@ static class Ui
             f.BeginInvoke((Action)(() =>
             {
                 s_Busy = false;
+                s_Acting.Add(f);
                 try { act(f); }
                 catch (Exception ex) { s_Errors.Add("answering " + f.GetType().Name + ": " + ex); f.DialogResult = DialogResult.Cancel; }
+                finally { s_Acting.Remove(f); }
             }));
             return;
         }
