@@ -16,6 +16,16 @@ namespace XA_PA4
         #region メニュー・進捗表示
 
         /// <summary>
+        /// アクティブな子フォームに合わせて位置・プログラムメニューを切り替える
+        /// （Mono は MDI 子フォームの Enter/Leave を発生させないため）
+        /// </summary>
+        private void FrmMain_MdiChildActivate(object sender, EventArgs e)
+        {
+            UpdatePosMenu(this.ActiveMdiChild is FrmPosition);
+            UpdatePrgMenu(this.ActiveMdiChild is FrmProgram);
+        }
+
+        /// <summary>
         /// コントローラと通信中はメニュー・ツールバーを操作不可にする
         /// </summary>
         /// <param name="p_bEnable">true:可/false:不可</param>

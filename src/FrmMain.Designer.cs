@@ -889,7 +889,7 @@ namespace XA_PA4
             this.btnAlarmReset.AutoSize = false;
             this.btnAlarmReset.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.btnAlarmReset.Name = "btnAlarmReset";
-            this.btnAlarmReset.Size = new System.Drawing.Size(110, 22);
+            this.btnAlarmReset.Size = new System.Drawing.Size(130, 22);
             this.btnAlarmReset.Tag = "970";
             this.btnAlarmReset.Text = "アラームリセット";
             this.btnAlarmReset.Click += new System.EventHandler(this.btnAlarmReset_Click);
@@ -1045,6 +1045,7 @@ namespace XA_PA4
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FrmMain_FormClosed);
             this.Load += new System.EventHandler(this.FrmMain_Load);
             this.DragDrop += new System.Windows.Forms.DragEventHandler(this.FrmMain_DragDrop);
+            this.MdiChildActivate += new System.EventHandler(this.FrmMain_MdiChildActivate);
             this.DragEnter += new System.Windows.Forms.DragEventHandler(this.FrmMain_DragEnter);
             // ファイルはMDIクライアント領域へドロップされるため、同じ処理へ渡す
             foreach (System.Windows.Forms.Control ctl in this.Controls)

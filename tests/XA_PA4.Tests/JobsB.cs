@@ -107,6 +107,7 @@ public class JobsB
             Fix.OpenPos(main, Fix.Xad("bad.xad", Fix.Row(1, "", 1, 0, 1, 0), Fix.Row(2, "", 1, 100, 1, 7000)));
             Common.PosErrorData[] rslt = null;
             bool bColl = true;
+            Assert.True(main.mnuCheckPos.Enabled);   // the Position menu follows the active window
             Ui.On<FrmSelectPosNo3>(Ui.Ok);
             Ui.On<FrmCollationRst>(f => { rslt = Ui.Get<System.Collections.ArrayList>(f, "m_arrRslt").Cast<Common.PosErrorData>().ToArray(); bColl = Ui.Get<bool>(f, "m_bCollationFlg"); Ui.Click(f, "btnClose"); });
             Ui.Call(main, "mnuCheckPos_Click");
