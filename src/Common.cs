@@ -13,7 +13,7 @@ using XA_PA4;
 /// <summary>
 /// 共通定義（定数・共有データ・文字列リソース・単位変換）
 /// </summary>
-public static partial class Common
+public static class Common
 {
     #region 定数
 
@@ -33,6 +33,7 @@ public static partial class Common
     public const string D_PRG_EXTENSION = ".prg";
     public const string D_COMMAND_LIST_FILE = "CommandList.csv";
     public const string D_DEVICE_LIST_FILE = "DeviceList.csv";
+    public const string D_ERROR_LIST_FILE = "ErrorList.csv";     // エラーコードリスト（1行 = コード,日本語,英語）
     public const string D_HELP_FILE = "XA_PA4.htm";
     public const string D_HELP_FILE_E = "XA_PA4_E.htm";
     public const int D_LANGUAGE_OFFSET = 10000;         // 英語文字列のリソース番号オフセット
@@ -313,6 +314,29 @@ public static partial class Common
         }
         Array.Copy(p_arr, p_nIdx + 1, p_arr, p_nIdx, p_arr.Length - p_nIdx - 1);
         p_arr[p_arr.Length - 1] = p_Fill;
+    }
+
+    /// <summary>
+    /// 範囲選択ダイアログの開始/終了No.を連動させる（常に 開始 ≦ 終了）。
+    /// p_rdoAll（全データ）がある場合は、選択中は開始/終了No.を入力不可にする。
+    /// </summary>
+    public static void LinkPosRange(RadioButton p_rdoAll, NumericUpDown p_numStart, NumericUpDown p_numEnd)
+    {
+        // 呼出し側が Minimum/Maximum/Value を設定する途中でも範囲外にならないよう、相手の範囲内でのみ合わせる
+        p_numStart.ValueChanged += delegate
+        {
+            if(p_numEnd.Value < p_numStart.Value && p_numStart.Value <= p_numEnd.Maximum) p_numEnd.Value = p_numStart.Value;
+        };
+        p_numEnd.ValueChanged += delegate
+        {
+            if(p_numStart.Value > p_numEnd.Value && p_numEnd.Value >= p_numStart.Minimum) p_numStart.Value = p_numEnd.Value;
+        };
+        if(p_rdoAll != null)
+        {
+            EventHandler h = delegate { p_numStart.Enabled = p_numEnd.Enabled = !p_rdoAll.Checked; };
+            p_rdoAll.CheckedChanged += h;
+            h(null, EventArgs.Empty);
+        }
     }
 
     #endregion
