@@ -258,11 +258,12 @@ namespace XA_PA4
 
 		/// <summary>
 		/// 変換：各軸のアクチュエータ型式からパラメタ変換表の値に置き換える(PG・ワイドスライダは入力値のまま)
+		/// 表から読むのは変換元の型式・PG・ワイドスライダのみ、書き換えるのは軸の項目のみ
 		/// </summary>
 		private void btnConvert_Click(object sender, EventArgs e)
 		{
 			Common.Parameter param;
-			if (GetDispParam(out param) == false)
+			if (GetDispParam(out param, "strAxisActuator", "nWideSlider", "nPgFunc") == false)
 			{
 				return;
 			}
@@ -275,7 +276,13 @@ namespace XA_PA4
 					return;
 				}
 			}
-			DispParam(param);
+			for (int i = 0; i < param.nAxis; i++)
+			{
+				for (int r = D_SYS_ITEM; r < m_strItems.Length; r++)
+				{
+					dgvParam[i, r].Value = GetItem(param.arrDetail[i], r);
+				}
+			}
 		}
 
 		private void btnFileRead_Click(object sender, EventArgs e)
@@ -422,9 +429,9 @@ namespace XA_PA4
 		}
 
 		/// <summary>
-		/// 表の値をパラメタに取得(値・型式のチェック付き)
+		/// 表の値をパラメタに取得(値・型式のチェック付き)。項目名の指定があればその項目の入力された値のみ(空欄は既定値)
 		/// </summary>
-		private bool GetDispParam(out Common.Parameter p_Param)
+		private bool GetDispParam(out Common.Parameter p_Param, params string[] p_strItems)
 		{
 			dgvParam.EndEdit();
 			p_Param = new Common.Parameter();
@@ -437,7 +444,12 @@ namespace XA_PA4
 			{
 				for (int i = 0; i < (r < D_SYS_ITEM ? 1 : p_Param.nAxis); i++)
 				{
-					if (SetItem(r < D_SYS_ITEM ? (object)p_Param : p_Param.arrDetail[i], r, Convert.ToString(dgvParam[i, r].Value)) == false)
+					string strVal = Convert.ToString(dgvParam[i, r].Value);
+					if (0 < p_strItems.Length && (Array.IndexOf(p_strItems, m_strItems[r]) < 0 || strVal == ""))
+					{
+						continue;
+					}
+					if (SetItem(r < D_SYS_ITEM ? (object)p_Param : p_Param.arrDetail[i], r, strVal) == false)
 					{
 						MessageBox.Show((r < D_SYS_ITEM ? "" : (i + 1).ToString() + Common.GetResourceStr(593) + " ")
 							+ Common.GetResourceStr(D_STR_ITEM + r) + " : " + Common.GetResourceStr(4827), Application.ProductName);
@@ -505,7 +517,7 @@ namespace XA_PA4
 
 		/// <summary>
 		/// パラメタを軸ごとの Common.DeviceData へ変換(p_arrAxisData の既存の要素に設定)
-		/// 型式がデバイスリストに無い軸があれば何も変更せず false
+		/// 型式がデバイスリストに無い軸があれば何も変更せず、その軸を表示して false
 		/// </summary>
 		public bool SetParamToDeviceData(Common.Parameter p_Param, ArrayList p_arrAxisData, out int p_nAxisNum)
 		{
@@ -515,6 +527,7 @@ namespace XA_PA4
 				Common.DetailParam detail = (Common.DetailParam)p_Param.arrDetail[i];
 				if (GetDetail(detail.nActuatorSize, detail.nActuatorSpeed, detail.nActuatorStroke) == null || detail.strAxisActuator.Length < 7)
 				{
+					MessageBox.Show((i + 1).ToString() + Common.GetResourceStr(593) + " : " + Common.GetResourceStr(3209), Application.ProductName);
 					return false;
 				}
 			}

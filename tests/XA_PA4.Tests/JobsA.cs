@@ -61,6 +61,11 @@ public class JobsA
         Ui.Run(main =>
         {
             Ui.On<FrmSelectPosNo1>(f => { Ui.Click(f, "rdoRange"); f.numStart.Value = 1; f.numEnd.Value = 10; Ui.Click(f, "rdoOffline"); Ui.Ok(f); });
+            string prm = Path.Combine(Ui.Dir, "unknown.prm");
+            File.WriteAllText(prm, "strAxisActuator, 99L050\n");
+            Ui.On<FrmDeviceFileSel>(f => { Ui.Click(f, "rdoParamFile"); Ui.Ok(f); });
+            Ui.FileName(prm);
+            Ui.Msg();                                           // 1 axis : no matching actuator (3209), then the choice again
             Ui.On<FrmDeviceFileSel>(f => { Ui.Click(f, "rdoDefaultFile"); Ui.Ok(f); });
             Ui.On<FrmDeviceSelect>(f =>
             {
@@ -84,6 +89,7 @@ public class JobsA
             Assert.Equal(2, Common.g_SystemInfo.nAxisNum);
             Assert.Equal(Fix.Dev, ((Common.DeviceData)Common.g_AxisDataList[1]).strDeviceName);
             Assert.Equal(6667, ((Common.DeviceData)Common.g_AxisDataList[1]).nDevMaxPulse);
+            Assert.EndsWith(Common.GetResourceStr(3209), Ui.Messages[0]);
         });
     }
 

@@ -147,6 +147,9 @@ public class JobsB
             {
                 var dgv = Ui.Get<DataGridView>(f, "dgvParam");
                 shown = Enumerable.Range(0, 2).Select(i => Convert.ToString(dgv[i, 4].Value)).ToArray();
+                Ui.Get<NumericUpDown>(f, "numAxis").Value = 3;    // a new axis: its model alone is converted
+                dgv[2, 4].Value = " 42L050";
+                Ui.Click(f, "btnConvert");
                 Ui.Click(f, "btnFileSave");
                 Ui.Click(f, "btnClose");
             });
@@ -155,8 +158,8 @@ public class JobsB
             Ui.Done();
             Assert.Equal(new[] { " 28H050", " 28H050" }, shown);
             var lines = Fix.Lines(path);
-            Assert.Contains("nAxisPulse,800,800", lines);
-            Assert.Contains("nAxisLead,6,6", lines);
+            Assert.Contains("nAxisPulse,800,800,800", lines);
+            Assert.Contains("nAxisLead,6,6,6", lines);
         });
     }
 
