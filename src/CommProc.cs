@@ -144,7 +144,8 @@ namespace XA_PA4
             m_Comm.NewLine = p_strTerminal;  // 終端文字
             m_Comm.ReadTimeout = p_nReciveTimeout; //タイムアウト時間
             m_Comm.ReadBufferSize = p_nReadBuffSize;//受信バッファサイズ
-            // Each call to Init adds the handler again.
+            // The handler is removed first, so a repeated Init keeps only one.
+            m_Comm.DataReceived -= new SerialDataReceivedEventHandler(DataRecive);
             m_Comm.DataReceived += new SerialDataReceivedEventHandler(DataRecive);
         }
 
@@ -215,7 +216,8 @@ namespace XA_PA4
                 try
                 {
                     // Up to three attempts to get a reply. A wrong prefix or a wrong length sends
-                    // the command again. An error reply or the third bad reply ends the loop.
+                    // the command again. A success reply, an error reply or the third bad reply
+                    // ends the loop.
                     for (int i = 0; i < 3; i++)
                     {
                         p_strRecive = "";
@@ -237,7 +239,8 @@ namespace XA_PA4
                         SW.Start();
 
                         // Reading continues until a "\n" arrives. Only then is the reply checked,
-                        // so a reply without LF waits until the timeout below.
+                        // so a reply without LF waits until the timeout below. A reply that has
+                        // begun is not resent, so its timeout does not wait for the resends.
                         do
                         {
                             // 受信データがある場合は
@@ -263,7 +266,7 @@ namespace XA_PA4
 
                             // タイムアウト時間経過しても返信が来ない場合は
                             if (SW.ElapsedMilliseconds > m_Comm.ReadTimeout &&
-                                nRetryConut >= Common.D_NUM)
+                                (nRetryConut >= Common.D_NUM || string.IsNullOrEmpty(p_strRecive) == false))
                             {
                                 throw new TimeoutException();
                             }
@@ -292,7 +295,7 @@ namespace XA_PA4
                             {
                                 // The first three characters of the reply must match those of the
                                 // command.
-                                if (p_strRecive.Substring(0, 3).CompareTo(p_strSend.Substring(0, 3)) == 0)
+                                if (p_strRecive.StartsWith(p_strSend.Substring(0, 3)))
                                 {
                                     // The length counts everything received, terminator included.
                                     // For example, 8 data characters plus CR LF need p_nReciveNum
@@ -329,6 +332,11 @@ namespace XA_PA4
                                     }
                                 }
                             }
+                        }
+                        else
+                        {
+                            // 正常応答（0%%000）
+                            break;
                         }
                     }
 

@@ -273,6 +273,7 @@ namespace XA_PA4
                     // 4-6.
                     if (Common.g_Comm.StartSend("0RV" + (i + 1).ToString() + "\r\n", 12, out strRetAll) == false)
                     {
+                        bAns = false;
                         if (Common.g_Comm.ErrNo == -3)
                         {
                             DispErrContents(strRetAll);
@@ -921,6 +922,7 @@ namespace XA_PA4
                             DispCommErrMsg();
                             Common.g_Comm.PortClose();
                         }
+                        bAns = false;
                         break;
                     }
 

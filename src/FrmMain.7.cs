@@ -631,9 +631,13 @@ namespace XA_PA4
                 else
                 {
                     bRet = true;
-                    // Eight hex digits at offset 7 are parsed as an unsigned value into nValue, in
-                    // the range 0 to 4294967295.
+                    // Eight hex digits at offset 7 are parsed as an unsigned value into nValue and
+                    // folded into two's complement as in ReadVariableDataRpt.
                     long.TryParse(strRecv.Substring(7, 8), System.Globalization.NumberStyles.HexNumber, null, out p_Data.nValue);
+                    if (p_Data.nValue > 0x7FFFFFFF)
+                    {
+                        p_Data.nValue -= 4294967296;
+                    }
                 }
             }
 
@@ -1507,7 +1511,8 @@ namespace XA_PA4
         {
             // The steps run in order: input range check, collation, axes stationary, switch to the
             // check I/O mode with jog disabled, RAM write, EEPROM write, then back to normal I/O
-            // mode. Each step runs only if the one before it succeeded.
+            // mode. Each step runs only if the one before it succeeded, except that a failed RAM or
+            // EEPROM write still goes back to normal I/O mode.
             bool bRet = false;
 
             // Check the data width
@@ -1554,11 +1559,13 @@ namespace XA_PA4
                                     }
                                     else
                                     {
+                                        ChangeMode(Common.JogMode.Disable, Common.IoMode.Normal, Common.g_SystemInfo.nAxisNum);
                                         return bRet;
                                     }
                                 }
                                 else
                                 {
+                                    ChangeMode(Common.JogMode.Disable, Common.IoMode.Normal, Common.g_SystemInfo.nAxisNum);
                                     return bRet;
                                 }
 

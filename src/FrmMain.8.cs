@@ -86,7 +86,7 @@ namespace XA_PA4
 						{
 							// Writing happens only while no axis is moving. The order is: check
 							// mode first, then RAM, then EEPROM only if the RAM write succeeded,
-							// then back to normal mode.
+							// then back to normal mode, also after a failed write.
 							if (!bMove)
 							{
 								//ジョグモード無効、チェックモード切替え
@@ -117,11 +117,13 @@ namespace XA_PA4
 									}
 									else
 									{
+										ChangeMode(Common.JogMode.Disable, Common.IoMode.Normal, Common.g_SystemInfo.nAxisNum);
 										return functionReturnValue;
 									}
 								}
 								else
 								{
+									ChangeMode(Common.JogMode.Disable, Common.IoMode.Normal, Common.g_SystemInfo.nAxisNum);
 									return functionReturnValue;
 								}
 

@@ -55,6 +55,7 @@ namespace XA_PA4 {
             Font fonNormalSolid     = new Font("MS UI Gothic", 10);
             // A smaller title font on OS type 1, matching the narrower gaps chosen below.
             if(Common.g_OsType == 1) {
+                fonNormalSolid.Dispose();
                 fonNormalSolid  = new Font("MS UI Gothic", 9);
             }
 
@@ -178,6 +179,10 @@ namespace XA_PA4 {
             // The returned y is where data rows should start; pass it to PrintPrgData as
             // p_nLineHeight.
             nRetPrintPos = nShiftLine;
+            fonNormalBold.Dispose();
+            fonTitleNormal.Dispose();
+            fonNormalNormal.Dispose();
+            fonNormalSolid.Dispose();
             return nRetPrintPos;
         }
         /// <summary>
@@ -257,6 +262,7 @@ namespace XA_PA4 {
             }
 
             nRetIdx = i;
+            fonNormalNormal.Dispose();
             return nRetIdx;
         }
         #region ドラックドロップイベント処理
@@ -355,10 +361,10 @@ namespace XA_PA4 {
                 if(strFile.Length > 0) {
                     if(File.Exists(strFile[0])) {
                         //拡張子をチェック
-                        if(strFile[0].IndexOf(Common.D_POS_EXTENSION) >= 0) {
+                        if(strFile[0].EndsWith(Common.D_POS_EXTENSION)) {
                             ret = Common.DropFileType.Position;
                         }
-                        else if(strFile[0].IndexOf(Common.D_PRG_EXTENSION) >= 0) {
+                        else if(strFile[0].EndsWith(Common.D_PRG_EXTENSION)) {
                             ret = Common.DropFileType.Program;
                         }
                     }

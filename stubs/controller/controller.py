@@ -21,7 +21,8 @@ Command lines:
 Options: --axes N (1-4, default 4)  --boot-ms MS (0RW says ready after MS, default 1000)
   --step-ms MS (program step time, default 500)  --inputs HEX7 (0RY value)
   --set KEY=VALUE (flag/variable seeds keyed like the command, e.g. FR0001=1, HR0102=-1500,
-  HP011=2000)  -v (log traffic to stderr).
+  HP011=2000)  --refuse CMD (answer 0%%101 to each command that begins with 0CMD, e.g. RV4
+  or WF004)  -v (log traffic to stderr).
 D_MAX_PRG_STEP_1/2 and D_PRG_STEP_CHG_IDX (0RM reply length) are read from src/Common*.cs.
 Error codes: 101 command not understood, 102 move past the stroke (alarm, kept until 0AR),
 103 program cannot be started (empty, or 10 already running) or written while it runs.
@@ -377,6 +378,7 @@ class Controller:
         fn = getattr(self, code, None) if line[0] == '0' and code[:1].isupper() else None
         try:
             need(fn is not None and (arg == '' or code not in NOARG))
+            need(not any(line[1:].startswith(r) for r in self.a.refuse))
             return fn(arg)
         except Refuse as e:
             return '0%%' + str(e)
@@ -412,6 +414,7 @@ def main():
     ap.add_argument('--step-ms', type=int, default=500)
     ap.add_argument('--inputs', default='0000000')
     ap.add_argument('--set', action='append', default=[])
+    ap.add_argument('--refuse', action='append', default=[])
     ap.add_argument('-v', action='store_true')
     a = ap.parse_args()
     if not (re.fullmatch('[0-9A-F]{7}', a.inputs) and re.fullmatch('[0-9]{3}', a.version)):

@@ -85,7 +85,7 @@ public class JobsC
     [Fact]
     public void J26_ControllerVersion_Message()
     {
-        Fix.Online("--axes 3", (main, c) =>
+        Fix.Online("--axes 3 --refuse RV4", (main, c) =>
         {
             Ui.Msg();
             Ui.Call(main, "mnuContCtversion_Click");
@@ -95,6 +95,7 @@ public class JobsC
             Assert.Equal(5, msg.Split(new[] { "1.05" }, StringSplitOptions.None).Length);    // controller + 3 axes
             Assert.Contains("0RV3", c.Sent);
             Assert.DoesNotContain("0RV4", c.Sent);
+            Assert.False(main.GetAxisVersionInfo(4, new ArrayList()));     // a later axis refused: no success
         });
     }
 
@@ -131,7 +132,7 @@ public class JobsC
     [Fact]
     public void J28_ReadPositions_NewWindow()
     {
-        Fix.Online("--axes 2", (main, c) =>
+        Fix.Online("--axes 2 --refuse RDA", (main, c) =>
         {
             var pos = Fix.OpenPos(main);
             Assert.True(main.WritePosData(0, 3, Common.g_PosInfo, Common.g_AxisDataList));   // setup
@@ -151,13 +152,14 @@ public class JobsC
             Assert.Equal(2, Fix.Pos(0, 2).nWay);
             Assert.Equal(0, Fix.Pos(0, 0).nWay);                // outside the range
             Assert.Equal(new[] { "0RF002", "0RF003" }, c.Sent.Where(s => s.StartsWith("0RF")));
+            Assert.False(main.GetDeviceInfo(new ArrayList(), 3));             // axis 3 refused: no success
         });
     }
 
     [Fact]
     public void J29_WritePositions_RamThenEeprom()
     {
-        Fix.Online("--axes 2", (main, c) =>
+        Fix.Online("--axes 2 --refuse WF0010100000A", (main, c) =>
         {
             var pos = Fix.OpenPos(main);
             pos.DataEdit = true;
@@ -171,6 +173,13 @@ public class JobsC
             Assert.Contains("0WF003" + "02000064" + "00000000" + "00000000" + "00000000", sent);
             Assert.True(Array.IndexOf(sent, "0WA001003") > Array.FindLastIndex(sent, s => s.StartsWith("0WF")));
             Assert.StartsWith("0CM0", sent.Last());                // back to normal mode
+            Fix.Pos(0, 0).nPulse = 10;                              // a value the controller refuses
+            Ui.On<FrmSelectPosNo3>(Ui.Ok);
+            Ui.Call(main, "mnuWritePos_Click");
+            Ui.Done();
+            Assert.StartsWith("0CM0", c.Sent.Last());              // back to normal mode all the same
+            Assert.False(main.WritePosToCtrl(pos, Common.g_PosInfo, 0, 3));
+            Assert.StartsWith("0CM0", c.Sent.Last());
         });
     }
 

@@ -105,6 +105,9 @@ public class JobsE
             Assert.Equal(5, ((Common.FlgVariableData)Common.g_arrFlgList.Cast<object>().Single()).nItemNo);
             Assert.Contains("0FR0005", c.Sent);
             Assert.Contains("0HR0007", c.Sent);
+            var v = new Common.FlgVariableData(0, 7);
+            Assert.True(main.ReadVariableData(v));
+            Assert.Equal(-1500, v.nValue);
         });
     }
 

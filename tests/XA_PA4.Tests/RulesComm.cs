@@ -84,11 +84,13 @@ public class RulesComm
     [InlineData("0RA1", null, false, -4, 3, null)]                       // wrong prefix: 3 tries
     [InlineData("0RW12", "0RW1", true, 0, 2, "0RW1\r\n")]                // a retry that succeeds
     [InlineData("", null, false, -2, 2, null)]                           // no reply: resent once, then time-out
+    [InlineData("0%%000", null, true, 0, 1, "0%%000\r\n")]               // success reply: sent once
+    [InlineData("0RW1\r", null, false, -2, 1, null)]                     // no LF: time-out, not a hang
     public void StartSend_ReplyChecks(string p_strFirst, string p_strLater, bool p_bOk, int p_nErr, int p_nSends, string p_strRecv)
     {
         Ui.Bare(() =>
         {
-            using (var dev = new Device((cmd, k) => p_strFirst == "" ? null : (k == 1 || p_strLater == null ? p_strFirst : p_strLater) + "\r\n"))
+            using (var dev = new Device((cmd, k) => p_strFirst == "" ? null : (k == 1 || p_strLater == null ? p_strFirst : p_strLater) + (p_strFirst.EndsWith("\r") ? "" : "\r\n")))
             {
                 var cp = Port();
                 string recv;
