@@ -287,8 +287,8 @@ namespace XA_PA4 {
                     break;
             }
 
-            // The monitor thread writes m_bWriteOutData on its next IoMonitor cycle and then
-            // clears this flag. Nothing is written while another tab is selected.
+            // The monitor thread clears this flag on its next IoMonitor cycle and then writes
+            // m_bWriteOutData. Nothing is written while another tab is selected.
             m_bUpdate = true;
         }
 
@@ -395,7 +395,7 @@ namespace XA_PA4 {
                 for (int i = 0; i < (nSelRow2 - nSelRow1 + 1); i++) {
                     flgdFlg.RemoveItem(nSelRow1);
                 }
-                Common.g_arrFlgList.RemoveRange(nSelRow1 - D_DATA_ROW, (nSelRow2 - nSelRow1 + 1));
+                lock (Common.g_arrFlgList) { Common.g_arrFlgList.RemoveRange(nSelRow1 - D_DATA_ROW, (nSelRow2 - nSelRow1 + 1)); }
             }
         }
 
@@ -446,7 +446,7 @@ namespace XA_PA4 {
                 for (int i = 0; i < (nSelRow2-nSelRow1+1); i++) {
                     flgdVariable.RemoveItem(nSelRow1);
                 }
-                Common.g_arrVariList.RemoveRange(nSelRow1 - D_DATA_ROW, (nSelRow2 - nSelRow1 + 1));
+                lock (Common.g_arrVariList) { Common.g_arrVariList.RemoveRange(nSelRow1 - D_DATA_ROW, (nSelRow2 - nSelRow1 + 1)); }
             }
         }
 
@@ -488,7 +488,7 @@ namespace XA_PA4 {
                 for (int i = 0; i < (nSelRow2 - nSelRow1 + 1); i++) {
                     flgdPosVariable.RemoveItem(nSelRow1);
                 }
-                Common.g_arrPosVariList.RemoveRange(nSelRow1 - D_DATA_ROW, (nSelRow2 - nSelRow1 + 1));
+                lock (Common.g_arrPosVariList) { Common.g_arrPosVariList.RemoveRange(nSelRow1 - D_DATA_ROW, (nSelRow2 - nSelRow1 + 1)); }
             }
         }
 
@@ -687,32 +687,40 @@ namespace XA_PA4 {
                     
                     //チェック時外部にOUTデータ送信
                     if (m_bUpdate == true) {
-                        // m_bUpdate is cleared only after a successful write. A failed write
-                        // returns false, which ends the monitor thread with the flag still set.
+                        // m_bUpdate is cleared before the write, so a double-click during the
+                        // write sets it again and is written on the next cycle. A failed write
+                        // sets it again and returns false, which ends the monitor thread.
+                        m_bUpdate = false;
                         if (!m_pParent.WriteOutputDataRpt(m_bWriteOutData)) {
+                            m_bUpdate = true;
                             return bRet;
                         }
-                        m_bUpdate = false;
                     }
                 }else if (m_MonitorTab == Common.MonitorTab.Variable) {       //フラグ／変数の場合
+                    // Each list is walked on a copy taken under the lock that the delete buttons
+                    // hold while they shrink it on the UI thread.
+                    ArrayList arrTmpList;
                     //フラグ
-                    for (int i = 0; i < Common.g_arrFlgList.Count; i++) {
-                        Common.FlgVariableData cFlgVariable = (Common.FlgVariableData)Common.g_arrFlgList[i];
+                    lock (Common.g_arrFlgList) { arrTmpList = (ArrayList)Common.g_arrFlgList.Clone(); }
+                    for (int i = 0; i < arrTmpList.Count; i++) {
+                        Common.FlgVariableData cFlgVariable = (Common.FlgVariableData)arrTmpList[i];
                         if (!m_pParent.ReadFlgDataRpt(cFlgVariable)) {
                             return bRet;
                         }
                     }
                     //変数
-                    for (int i = 0; i < Common.g_arrVariList.Count; i++) {
-                        Common.FlgVariableData cFlgVariable = (Common.FlgVariableData)Common.g_arrVariList[i];
+                    lock (Common.g_arrVariList) { arrTmpList = (ArrayList)Common.g_arrVariList.Clone(); }
+                    for (int i = 0; i < arrTmpList.Count; i++) {
+                        Common.FlgVariableData cFlgVariable = (Common.FlgVariableData)arrTmpList[i];
                         if (!m_pParent.ReadVariableDataRpt(cFlgVariable)) {
                             return bRet;
                         }
                     }
 
                     //ポジション変数
-                    for (int i = 0; i < Common.g_arrPosVariList.Count; i++) {
-                        Common.FlgVariableData cPosVariable = (Common.FlgVariableData)Common.g_arrPosVariList[i];
+                    lock (Common.g_arrPosVariList) { arrTmpList = (ArrayList)Common.g_arrPosVariList.Clone(); }
+                    for (int i = 0; i < arrTmpList.Count; i++) {
+                        Common.FlgVariableData cPosVariable = (Common.FlgVariableData)arrTmpList[i];
                         if (!m_pParent.ReadPosVariableDataRpt(cPosVariable)) {
                             return bRet;
                         }
@@ -1226,25 +1234,22 @@ namespace XA_PA4 {
         /// フラグ監視部ソート処理
         /// </summary>
         private void flgdFlg_AfterSort(object sender, C1.Win.C1FlexGrid.SortColEventArgs e) {
-            // When sorting by the key columns, the list is reordered to match the grid, so that
-            // grid row i keeps mapping to list index i - D_DATA_ROW for the value refresh. Sorting
-            // by column 2 leaves the list as it is.
-            if (e.Col != 2) {
-                ArrayList arrTmpFlg = (ArrayList)Common.g_arrFlgList.Clone();
-                // Data rows run from D_DATA_ROW to Count, so the upper bound is inclusive.
-                for (int i = D_DATA_ROW; i <= Common.g_arrFlgList.Count; i++) {
-                    int nPrgNo = 0;
-                    int nItemNo = 0;
-                    // "(Global)" fails TryParse and leaves nPrgNo at 0. That matches global
-                    // entries, which are stored with program number 0.
-                    int.TryParse(flgdFlg.GetData(i, 0).ToString(), out nPrgNo);
-                    int.TryParse(flgdFlg.GetData(i, 1).ToString(), out nItemNo);
-                    for (int j = 0; j < arrTmpFlg.Count; j++) {
-                        Common.FlgVariableData cFlgVari = (Common.FlgVariableData)arrTmpFlg[j];
-                        if (cFlgVari.nPrgNo == nPrgNo && cFlgVari.nItemNo == nItemNo) {
-                            Common.g_arrFlgList[i - D_DATA_ROW] = arrTmpFlg[j];
-                            break;
-                        }
+            // Whatever the sort column, the list is reordered to match the grid, so that grid row
+            // i keeps mapping to list index i - D_DATA_ROW for the value refresh.
+            ArrayList arrTmpFlg = (ArrayList)Common.g_arrFlgList.Clone();
+            // Data rows run from D_DATA_ROW to Count, so the upper bound is inclusive.
+            for (int i = D_DATA_ROW; i <= Common.g_arrFlgList.Count; i++) {
+                int nPrgNo = 0;
+                int nItemNo = 0;
+                // "(Global)" fails TryParse and leaves nPrgNo at 0. That matches global
+                // entries, which are stored with program number 0.
+                int.TryParse(flgdFlg.GetData(i, 0).ToString(), out nPrgNo);
+                int.TryParse(flgdFlg.GetData(i, 1).ToString(), out nItemNo);
+                for (int j = 0; j < arrTmpFlg.Count; j++) {
+                    Common.FlgVariableData cFlgVari = (Common.FlgVariableData)arrTmpFlg[j];
+                    if (cFlgVari.nPrgNo == nPrgNo && cFlgVari.nItemNo == nItemNo) {
+                        Common.g_arrFlgList[i - D_DATA_ROW] = arrTmpFlg[j];
+                        break;
                     }
                 }
             }
@@ -1255,19 +1260,17 @@ namespace XA_PA4 {
         /// </summary>
         private void flgdVariable_AfterSort(object sender, C1.Win.C1FlexGrid.SortColEventArgs e) {
             // Same realignment as flgdFlg_AfterSort, applied to the variable list.
-            if (e.Col != 2) {
-                ArrayList arrTmpFlg = (ArrayList)Common.g_arrVariList.Clone();
-                for (int i = D_DATA_ROW; i <= Common.g_arrVariList.Count; i++) {
-                    int nPrgNo = 0;
-                    int nItemNo = 0;
-                    int.TryParse(flgdVariable.GetData(i, 0).ToString(), out nPrgNo);
-                    int.TryParse(flgdVariable.GetData(i, 1).ToString(), out nItemNo);
-                    for (int j = 0; j < arrTmpFlg.Count; j++) {
-                        Common.FlgVariableData cFlgVari = (Common.FlgVariableData)arrTmpFlg[j];
-                        if (cFlgVari.nPrgNo == nPrgNo && cFlgVari.nItemNo == nItemNo) {
-                            Common.g_arrVariList[i - D_DATA_ROW] = arrTmpFlg[j];
-                            break;
-                        }
+            ArrayList arrTmpFlg = (ArrayList)Common.g_arrVariList.Clone();
+            for (int i = D_DATA_ROW; i <= Common.g_arrVariList.Count; i++) {
+                int nPrgNo = 0;
+                int nItemNo = 0;
+                int.TryParse(flgdVariable.GetData(i, 0).ToString(), out nPrgNo);
+                int.TryParse(flgdVariable.GetData(i, 1).ToString(), out nItemNo);
+                for (int j = 0; j < arrTmpFlg.Count; j++) {
+                    Common.FlgVariableData cFlgVari = (Common.FlgVariableData)arrTmpFlg[j];
+                    if (cFlgVari.nPrgNo == nPrgNo && cFlgVari.nItemNo == nItemNo) {
+                        Common.g_arrVariList[i - D_DATA_ROW] = arrTmpFlg[j];
+                        break;
                     }
                 }
             }
@@ -1278,19 +1281,17 @@ namespace XA_PA4 {
         /// </summary>
         private void flgdPosVariable_AfterSort(object sender, C1.Win.C1FlexGrid.SortColEventArgs e) {
             // Same realignment as flgdFlg_AfterSort, applied to the position variable list.
-            if (e.Col != 2) {
-                ArrayList arrTmpFlg = (ArrayList)Common.g_arrPosVariList.Clone();
-                for (int i = D_DATA_ROW; i <= Common.g_arrPosVariList.Count; i++) {
-                    int nPrgNo = 0;
-                    int nItemNo = 0;
-                    int.TryParse(flgdPosVariable.GetData(i, 0).ToString(), out nPrgNo);
-                    int.TryParse(flgdPosVariable.GetData(i, 1).ToString(), out nItemNo);
-                    for (int j = 0; j < arrTmpFlg.Count; j++) {
-                        Common.FlgVariableData cPosVari = (Common.FlgVariableData)arrTmpFlg[j];
-                        if (cPosVari.nPrgNo == nPrgNo && cPosVari.nItemNo == nItemNo) {
-                            Common.g_arrPosVariList[i - D_DATA_ROW] = arrTmpFlg[j];
-                            break;
-                        }
+            ArrayList arrTmpFlg = (ArrayList)Common.g_arrPosVariList.Clone();
+            for (int i = D_DATA_ROW; i <= Common.g_arrPosVariList.Count; i++) {
+                int nPrgNo = 0;
+                int nItemNo = 0;
+                int.TryParse(flgdPosVariable.GetData(i, 0).ToString(), out nPrgNo);
+                int.TryParse(flgdPosVariable.GetData(i, 1).ToString(), out nItemNo);
+                for (int j = 0; j < arrTmpFlg.Count; j++) {
+                    Common.FlgVariableData cPosVari = (Common.FlgVariableData)arrTmpFlg[j];
+                    if (cPosVari.nPrgNo == nPrgNo && cPosVari.nItemNo == nItemNo) {
+                        Common.g_arrPosVariList[i - D_DATA_ROW] = arrTmpFlg[j];
+                        break;
                     }
                 }
             }

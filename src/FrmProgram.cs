@@ -192,9 +192,9 @@ namespace XA_PA4
 				// 保存
 				if(DlgRet == DialogResult.Yes)
 				{
-					// Yes saves only if CheckProgram passes. A failing check keeps the form open.
-					// No closes without saving, and Cancel keeps the form open. An existing path
-					// is overwritten; otherwise a file name is asked for.
+					// Yes saves only if CheckProgram passes. A failing check or a failed save keeps
+					// the form open. No closes without saving, and Cancel keeps the form open. An
+					// existing path is overwritten; otherwise a file name is asked for.
 					bool st = false;
 					string filename = "";
 
@@ -206,6 +206,7 @@ namespace XA_PA4
 						if(System.IO.File.Exists(FilePath))
 						{
 							// 上書き保存
+							filename = FilePath;
 							st = m_pParent.SavePrgData(FilePath, ProgramData);
 						}
 						else
@@ -229,6 +230,7 @@ namespace XA_PA4
 							{
 								// プログラム保存エラー
 								Common.DispMessage(422);
+								e.Cancel = true;
 							}
 						}
 					}
@@ -536,6 +538,11 @@ namespace XA_PA4
 				System.Windows.Forms.TextBox txtBox = (System.Windows.Forms.TextBox)prgflgd.Editor;
 				// Letters typed in the Command column appear uppercased while typing.
 				txtBox.CharacterCasing = System.Windows.Forms.CharacterCasing.Upper;
+			}
+			else
+			{
+				// The other columns take the letters as typed.
+				((System.Windows.Forms.TextBox)prgflgd.Editor).CharacterCasing = System.Windows.Forms.CharacterCasing.Normal;
 			}
 		} // end of flgdProg_SetupEditor
 
@@ -902,8 +909,11 @@ namespace XA_PA4
 
 				DataEdit = true;
 
-				//SR番号の更新
-				numSrNo.Value ++;
+				//SR番号の更新 (at its maximum the number stays)
+				if(numSrNo.Value < numSrNo.Maximum)
+				{
+					numSrNo.Value ++;
+				}
 			}
 			else
 			{
@@ -924,7 +934,9 @@ namespace XA_PA4
 				if(MessageBox.Show(strmsg, Application.ProductName, MessageBoxButtons.OKCancel, MessageBoxIcon.Question)
 					== DialogResult.OK)
 				{
+					TabPage tab = TabControl.TabPages[e.nIndex];
 					TabControl.TabPages.RemoveAt(e.nIndex);
+					tab.Dispose();
 				}
 			}
 		}
@@ -1246,7 +1258,7 @@ namespace XA_PA4
 
 			nBeginRow = p_Grid.Row;
 			nEndRow = p_Grid.RowSel;
-			nCount = p_Grid.Row - FrmProgram.D_PRG_DATA_ROW;			//挿入位置
+			nCount = Math.Min(p_Grid.Row, p_Grid.RowSel) - FrmProgram.D_PRG_DATA_ROW;	//挿入位置 (top row of the selection)
 			Common.ProgramInfo info = (Common.ProgramInfo)p_Grid.Tag;
 
 			// 上から選択
@@ -1513,8 +1525,9 @@ namespace XA_PA4
 
 		/// <summary>
 		/// Walks the flat list. Each SR..SRET block becomes its own tab, named from the SR's
-		/// Operand 1, and every other row stays in the main list. The main list is cleared first,
-		/// so the caller must pass a copy, not m_ProgramInfo itself.
+		/// Operand 1, and every other row (an SR with no SRET and the rows after it too) stays in
+		/// the main list. The main list is cleared first, so the caller must pass a copy, not
+		/// m_ProgramInfo itself.
 		/// </summary>
 		public void DivideMethod(Common.ProgramInfo p_Info)
 		{
@@ -1550,6 +1563,12 @@ namespace XA_PA4
 							break;
 						}
 					} // end of inner for
+
+					// An SR with no SRET after it makes no tab: its rows stay in the main list.
+					if(i == p_Info.arrCmdList.Count)
+					{
+						m_ProgramInfo.arrCmdList.AddRange(SubInfo.arrCmdList);
+					}
 				}
 				else
 				{
@@ -1588,8 +1607,10 @@ namespace XA_PA4
 			//タブの削除・指定内容の先頭に戻します。
 			for(int i = 1; i < nTabCount; i ++)
 			{
-				// Always removes the last tab until only Main is left.
+				// Always removes the last tab until only Main is left, and disposes it with its grid.
+				TabPage tab = TabControl.TabPages[TabControl.TabCount - 1];
 				TabControl.TabPages.RemoveAt(TabControl.TabCount - 1);
+				tab.Dispose();
 			}
 			m_ProgramInfo = info.Clone();
 

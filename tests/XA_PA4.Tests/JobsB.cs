@@ -96,6 +96,13 @@ public class JobsB
             Assert.Equal(new[] { "MOV", "TIM", "CALL", "DEND", "SR", "OUT", "SRET", "SR", "", "SRET" },
                 prg.ProgramData.arrCmdList.Cast<Common.CommandData>().Select(c => c.strCmd).ToArray());
             Assert.Equal("2", Fix.Step(prg.ProgramData, 7).strOperation1);
+            var prg2 = Fix.OpenPrg(main, Fix.Prg("open.prg", "T", "MOV,P1,,,,", "SR,3,,,,", "OUT,O2,1,,,"));
+            Ui.Click(prg2, "chkSrDivide");                      // an SR with no SRET stays in Main
+            Assert.Equal(3, prg2.ProgramData.arrCmdList.Count);
+            var srNo = Ui.Get<NumericUpDown>(prg2, "numSrNo");
+            srNo.Value = srNo.Maximum;
+            Ui.Click(prg2, "btnAdd");                           // the last number: added, number kept
+            Assert.Equal(2, Ui.Get<TabControl>(prg2, "TabControl").TabPages.Count);
         });
     }
 

@@ -87,7 +87,7 @@ public class JobsE
     [Fact]
     public void J47_WatchFlagsAndVariables()
     {
-        Fix.Online("--set FR0005=1 --set HR0007=-1500", (main, c) =>
+        Fix.Online("--set FR0005=1 --set HR0007=-1500 --set HR0008=-3000", (main, c) =>
         {
             Monitor(main, f =>
             {
@@ -101,6 +101,12 @@ public class JobsE
                 var vari = Ui.Get<C1FlexGrid>(f, "flgdVariable");
                 Assert.Equal(2, flg.Rows.Count);
                 Assert.True(Ui.Until(() => Convert.ToString(flg[1, 2]) == "1" && Convert.ToString(vari[1, 2]) == (-1.5).ToString(), 5000));
+                Ui.Get<NumericUpDown>(f, "numVariNo").Value = 8;
+                Ui.Click(f, "btnVariAdd");
+                Assert.True(Ui.Until(() => Convert.ToString(vari[2, 2]) == "-3", 5000));
+                vari.Sort(SortFlags.Ascending, 2);              // by the value: the refresh follows the rows
+                Ui.Pump(500);
+                Assert.Equal(new[] { "8", "-3" }, new[] { Convert.ToString(vari[1, 1]), Convert.ToString(vari[1, 2]) });
             });
             Assert.Equal(5, ((Common.FlgVariableData)Common.g_arrFlgList.Cast<object>().Single()).nItemNo);
             Assert.Contains("0FR0005", c.Sent);
