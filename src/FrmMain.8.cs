@@ -842,11 +842,13 @@ namespace XA_PA4
 			}
 
 
-			// The file is overwritten, not appended to.
-			StreamWriter sw = new StreamWriter(p_strFileName, false, Encoding.GetEncoding("Shift_JIS"));
+			// The file is overwritten, not appended to. A file that cannot be opened fails as a
+			// failed write does.
+			StreamWriter sw = null;
 
 			try
 			{
+				sw = new StreamWriter(p_strFileName, false, Encoding.GetEncoding("Shift_JIS"));
 				string strLine = "";
 
 				////行１（種識別）
@@ -917,7 +919,7 @@ namespace XA_PA4
 			}
 			finally
 			{
-				sw.Close();
+				if (sw != null) sw.Close();
 			}
 
 			return bRslt;
@@ -1116,10 +1118,11 @@ namespace XA_PA4
 		{
 			bool bRslt = false;
 
-			StreamWriter sw = new StreamWriter(p_strFileName, false, Encoding.GetEncoding("Shift_JIS"));
+			StreamWriter sw = null;
 
 			try
 			{
+				sw = new StreamWriter(p_strFileName, false, Encoding.GetEncoding("Shift_JIS"));
 				/////プログラムデータ構造
 				////キーワード：種別名
 				////プログラム種別：Program
@@ -1165,7 +1168,7 @@ namespace XA_PA4
 			}
 			finally
 			{
-				sw.Close();
+				if (sw != null) sw.Close();
 			}
 
 			return bRslt;

@@ -133,6 +133,9 @@ public class JobsA
             Assert.Equal("\"" + Common.D_KIND_NAME + "\"", lines[0]);
             Assert.Equal(Fix.Row(1, "origin", 1, 1234, 1, 0), lines[4]);
             Assert.Equal(Fix.Row(3, "step", 2, 100), lines[6]);
+            Ui.Msg();                                           // a file that cannot be made: the save error, no throw
+            Assert.False(main.SavePosData(pos.StartIdx, pos.PosNum, Path.Combine(Ui.Dir, "gone", "x.xad"), Common.g_PosInfo));
+            Ui.Done();
         });
     }
 
@@ -187,6 +190,7 @@ public class JobsA
             Assert.False(prg.DataEdit);
             Assert.Equal(path, prg.FilePath);
             Assert.Equal(Fix.Lines(src), Fix.Lines(path));
+            Assert.False(main.SavePrgData(Path.Combine(Ui.Dir, "gone", "x.prg"), prg.ProgramData));   // cannot be made: false, no throw
         });
     }
 
