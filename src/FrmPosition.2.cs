@@ -60,7 +60,11 @@ namespace XA_PA4
                         if (chkCtrl[0].Enabled && ((CheckBox)chkCtrl[0]).Checked == true)
                         {
                             // ポジションデータに現在位置を設定
-                            Common.PositionData[] posData = (Common.PositionData[])sPosSave.arrPosData[axis];
+                            // The axis array and the position are copied, so a failed write leaves
+                            // g_PosInfo as it was.
+                            Common.PositionData[] posData = (Common.PositionData[])((Common.PositionData[])sPosSave.arrPosData[axis]).Clone();
+                            sPosSave.arrPosData[axis] = posData;
+                            posData[nSeqNo] = new Common.PositionData();
 
                             posData[nSeqNo].nPulse = aryPulse[axis];
                             // A captured position carries no direction marker, so it gets the
@@ -199,12 +203,14 @@ namespace XA_PA4
 
             if (m_pParent.WriteJogAcc(Common.g_SystemInfo.nJogAcc) == false)
             {
+                m_pParent.ChangeMode(Common.JogMode.Disable, Common.IoMode.Normal, 4);
                 return;
             }
 
             if (m_pParent.WriteMoveVelAcc(Common.g_SystemInfo.nMoveVel,
                                     Common.g_SystemInfo.nMoveAcc) == false)
             {
+                m_pParent.ChangeMode(Common.JogMode.Disable, Common.IoMode.Normal, 4);
                 return;
             }
 
@@ -213,6 +219,7 @@ namespace XA_PA4
             // 原点復帰完了状態を確認する
             if (m_pParent.CheckOrgComp(m_nEnableAxisNum, out bOrgComp) == false)
             {
+                m_pParent.ChangeMode(Common.JogMode.Disable, Common.IoMode.Normal, 4);
                 return;
             }
 
@@ -230,11 +237,13 @@ namespace XA_PA4
                 {
                     if (m_pParent.MoveToHomeProc(m_nEnableAxisNum) == false)
                     {
+                        m_pParent.ChangeMode(Common.JogMode.Disable, Common.IoMode.Normal, 4);
                         return;
                     }
                 }
                 else
                 {
+                    m_pParent.ChangeMode(Common.JogMode.Disable, Common.IoMode.Normal, 4);
                     return;
                 }
 
@@ -262,6 +271,7 @@ namespace XA_PA4
             if (bOk == false)
             {
                 MessageBox.Show(Common.GetResourceStr(3231), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                m_pParent.ChangeMode(Common.JogMode.Disable, Common.IoMode.Normal, 4);
                 return;
             }
 
@@ -897,6 +907,7 @@ namespace XA_PA4
                     UpdateSpeedSetting();
                 }
             }
+            pFrm.Dispose();
         }
 
         /// <summary>

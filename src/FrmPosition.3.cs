@@ -194,9 +194,9 @@ namespace XA_PA4
                             this.ctxPosEditMenu.Items[i].Enabled = true;
 
                         // Delete is disabled when the grid holds a single position row, or when
-                        // the selected row count equals Rows.Count - 1.
+                        // every position row is selected, whichever way the selection was made.
                         if ((flgdData.Rows.Count == D_POS_DATA_ROW + 1
-                             || flgdData.RowSel - flgdData.Row + 1 == flgdData.Rows.Count - 1)) // 位置を1つ選択か全選択の場合
+                             || Math.Abs(flgdData.RowSel - flgdData.Row) + 1 == flgdData.Rows.Count - D_POS_DATA_ROW)) // 位置を1つ選択か全選択の場合
                             this.ctxPosEditMenu.Items[3].Enabled = false;
 
                         flgdData.ContextMenuStrip = ctxPosEditMenu;

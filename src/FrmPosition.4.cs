@@ -238,7 +238,7 @@ namespace XA_PA4
 		{
 			if (m_nStartIdx + m_nPositionNum < Common.D_POS_MAX)
 			{
-				string strLine = (m_nStartIdx + flgdData.Row).ToString();
+				string strLine = (m_nStartIdx + m_nPositionNum + 1).ToString();
 				for (int i = 0; i < Common.g_SystemInfo.nAxisNum; i++)
 				{
 					strLine = strLine + "\t" + "N";
@@ -288,7 +288,7 @@ namespace XA_PA4
 			//////////////////////////////////////////////////////////////////////////
 			int nCount = nRowSel - nRow + 1;
 
-			if (D_POS_DATA_ROW < nRow || m_nStartIdx + nRow < Common.D_POS_MAX + D_POS_DATA_ROW)
+			if (D_POS_DATA_ROW <= nRow && m_nStartIdx + m_nPositionNum + nCount <= Common.D_POS_MAX)
 			{
 				for (int i = 0; i < nCount; i++)
 				{
@@ -344,7 +344,7 @@ namespace XA_PA4
 				nCount = m_nPositionNum - 1;
 			}
 
-			if (D_POS_DATA_ROW <= nRow || m_nStartIdx + nRow < Common.D_POS_MAX + D_POS_DATA_ROW)
+			if (D_POS_DATA_ROW <= nRow && m_nStartIdx + nRow < Common.D_POS_MAX + D_POS_DATA_ROW)
 			{
 				for (int i = 0; i < nCount; i++)
 				{
@@ -691,6 +691,7 @@ namespace XA_PA4
 					{
 						if (!m_pParent.IsAxisMove(m_nEnableAxisNum, out bZretVel))
 						{
+							ChangeCtrlStatus(true, m_nEnableAxisNum);
 							return;
 						}
 						System.Threading.Thread.Sleep(10);
@@ -723,6 +724,7 @@ namespace XA_PA4
 				{
 					if (!m_pParent.IsAxisMove(m_nEnableAxisNum, out bRet))
 					{
+						ChangeCtrlStatus(true, m_nEnableAxisNum);
 						return;
 					}
 					// DoEvents keeps the window responsive while the move is polled.

@@ -234,6 +234,7 @@ namespace XA_PA4
                                         {
                                             //移動を開始する座標を取得
                                             nMovePos = AxisPosiData_int[m_nMoveTestPosIdx, k];
+                                            nDiff = 0;
 
                                             //移動量が正の場合
                                             if (nMovePos > nCurrentPulse[k])
@@ -495,8 +496,8 @@ namespace XA_PA4
         }
 
 		/// <summary>
-		/// Called from the worker at the end of every run, including aborted ones, so the UI is
-		/// always restored.
+		/// Called from the worker at the end of every run, including aborted ones, and by
+		/// StopMoveTest for a worker it aborts, so the UI is always restored.
 		/// </summary>
 		public void CompleteMoveTest()
 		{
@@ -523,7 +524,7 @@ namespace XA_PA4
         /// <summary>
         /// Messages are pumped while waiting because the worker updates the UI through Invoke.
         /// Blocking the UI thread here would keep the worker from ever finishing. After 2000 ms the
-        /// thread is aborted.
+        /// thread is aborted and the run is ended here.
         /// </summary>
         public void StopMoveTest()
         {
@@ -541,6 +542,8 @@ namespace XA_PA4
                     if (SW.Elapsed.TotalMilliseconds > 2000)
                     {
                         this.m_MoveTestThread.Abort();
+                        this.m_evMoveTestComp.Set();
+                        CompleteMoveTest();
                         break;
                     }
                 }

@@ -470,6 +470,7 @@ namespace XA_PA4
                     frm0.ArrRslt = arrParamBlock;
                     frm0.CollationFlg = false;
                     frm0.ShowDialog();
+                    frm0.Dispose();
                     // Unchecking rdoTeaching inside its own handler raises CheckedChanged again
                     // with Checked false. That second pass runs the else branch, which puts the
                     // controller back into Normal I/O mode if the link is open. Every failure exit
@@ -705,6 +706,7 @@ namespace XA_PA4
                     frm0.ArrRslt = arrParamBlock;
                     frm0.CollationFlg = false;
                     frm0.ShowDialog();
+                    frm0.Dispose();
                     rdoTeaching.Checked = false;
                     rdoInput.Checked = true;
                     return;
@@ -968,6 +970,7 @@ namespace XA_PA4
                     UpdateSpeedSetting();
                 }
             }
+            frm.Dispose();
         }
     #endregion
     }

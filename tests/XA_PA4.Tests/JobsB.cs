@@ -53,6 +53,19 @@ public class JobsB
             Assert.Equal(2500, Fix.Pos(1, 1).nPulse);
             Assert.Equal("step", Common.g_PosInfo.strComment[2]);
             Assert.True(pos.DataEdit);
+            Ui.Call(grid, "SetSelection", grid.Rows.Count - 1, 5, Row0, 1);         // every position, dragged upward
+            Ui.Call(pos, "flgdData_MouseDown", null, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0));
+            Assert.False(Ui.Get<ContextMenuStrip>(pos, "ctxPosEditMenu").Items[3].Enabled);
+            pos.DataEdit = false;
+            Fix.OpenPos(main, Fix.Xad("end.xad", Fix.Row(255, "a", 1, 100), Fix.Row(256, "b", 1, 200)));
+            Ui.Msg();                                           // no row chosen yet: rows cannot be deleted
+            Ui.Call(main, "mnuEditLineDelete_Click");
+            grid.Row = Row0;
+            Ui.Msg();                                           // the list is full: rows cannot be inserted
+            Ui.Call(main, "mnuEditInsertLine_Click");
+            Ui.Done();
+            Assert.Equal(2, pos.PosNum);
+            Assert.Equal(200, Fix.Pos(0, 255).nPulse);
         });
     }
 

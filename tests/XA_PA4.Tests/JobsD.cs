@@ -138,6 +138,11 @@ public class JobsD
             Assert.Contains("0WF002" + "0100012C" + "010009C4" + "00000000" + "00000000", c.Sent);
             Assert.Contains("0WA002002", c.Sent);
             Assert.Equal("300", Ui.Get<C1FlexGrid>(pos, "flgdData")[Row0 + 1, 1]);
+            Assert.True(main.AbsMove(0, 6000));                // setup: axis 1 still moving when captured
+            Ui.Msg();                                           // the axes move: nothing written (424)
+            Ui.Click(pos, "btnReadPos");
+            Ui.Done();
+            Assert.Equal(300, Fix.Pos(0, 1).nPulse);           // the failed write leaves the data as it was
         });
     }
 
@@ -194,6 +199,13 @@ public class JobsD
             var moves = c.Sent.Where(s => s.StartsWith("0MP") || s.StartsWith("0RP")).ToArray();
             Assert.Equal(new[] { "0RP002", "0RP001", "0MP0023", "0MP0013" }, moves.Where(s => s != "0MP0003"));
             Assert.Equal(0, Now(main, 0));
+            Ui.On<FrmJogSetting>(f => { f.txtVel.Text = "5"; Ui.Ok(f); });
+            Ui.Click(pos, "btnMoveTestSpeed");                  // slow: the stop below waits past 2 s
+            Ui.Click(pos, "cmdMove");
+            Assert.True(Ui.Until(() => Ui.Get<Label>(pos, "lblCompleteNo").Text == "2"));   // on its way
+            pos.rdoInput.Checked = true;                        // stops the run and ends its worker
+            Ui.Done();
+            Assert.True(Ui.Until(() => pos.SSTab1.TabPages.Count == nTabs, 5000), "the move test tab stays away");
         });
     }
 
@@ -219,6 +231,13 @@ public class JobsD
             var sent = c.Sent;
             Assert.Contains("0WF002" + "010007D0" + "01000000" + "00000000" + "00000000", sent);
             Assert.Equal("0CM00000", sent.Last(s => s.StartsWith("0CM")));
+            Fix.Edit(Ui.Get<C1FlexGrid>(pos, "flgdData"), Row0, 1, "+100");
+            Ui.Msg();                                           // write the data first? (81/82)
+            Ui.On<FrmSelectPosNo3>(Ui.Ok);
+            Ui.Msg();                                           // a position with a direction: no revision (3231)
+            Ui.Click(pos, "btnPosRev");
+            Ui.Done();
+            Assert.Equal("0CM00000", c.Sent.Last(s => s.StartsWith("0CM")));   // back in normal mode
         });
     }
 }
