@@ -346,8 +346,11 @@ namespace XA_PA4
                     blReturn = false;
                     ErrNo = -2;
                 }
-
-                System.Threading.Monitor.Exit(this);
+                finally
+                {
+                    // Released even when the move test worker is aborted in here.
+                    System.Threading.Monitor.Exit(this);
+                }
             }
             else
             {

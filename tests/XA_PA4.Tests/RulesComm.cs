@@ -5,6 +5,7 @@ using System.IO;
 using System.IO.Ports;
 using System.Text;
 using System.Threading;
+using System.Threading.Tasks;
 using Xunit;
 using XA_PA4;
 
@@ -104,6 +105,30 @@ public class RulesComm
                 cp.PortClose();
                 Assert.False(cp.StartSend("0RW\r\n", 6, out recv));
                 Assert.Equal(-1, cp.ErrNo);
+            }
+        });
+    }
+
+    /// <summary>A worker aborted while it waits for a reply (a stopped move test) leaves the port to the others.</summary>
+    [Fact]
+    public void StartSend_AbortedWorkerFreesThePort()
+    {
+        Ui.Bare(() =>
+        {
+            bool bAnswer = false;
+            using (var dev = new Device((cmd, k) => bAnswer ? "0RW1\r\n" : null))
+            {
+                var cp = Port();
+                string recv;
+                var th = new Thread(() => cp.StartSend("0RW\r\n", 6, out recv));
+                th.Start();
+                Thread.Sleep(200);
+                th.Abort();
+                th.Join();
+                bAnswer = true;
+                var next = Task.Run(() => cp.StartSend("0RW\r\n", 6, out recv));
+                Assert.True(next.Wait(5000) && next.Result, "the port stays locked");
+                cp.PortClose();
             }
         });
     }
