@@ -30,7 +30,7 @@ namespace XA_PA4 {
         private ManualResetEvent m_evDispComp = new ManualResetEvent(false);
         private Thread m_MonitorThread;                     //入力、現在値モニタスレッド
         private Thread m_DispThread;                        //表示更新スレッド
-        private long[] m_nNowPulse = new long[4];           //各軸のパルス数格納用
+        private long[] m_nNowPulse = new long[Common.D_MAX_AXIS_NUM];           //各軸のパルス数格納用
         /// <summary>
         /// Index layout used by UpdateDispDetail: 2 RES, 3 STB, 4 to 7 PRG8 down to PRG1, 8 to 23
         /// IN16 down to IN1, and 24 to 27 HOME LS4 down to LS1.
@@ -65,7 +65,7 @@ namespace XA_PA4 {
                 return;
             }
 
-            for (int i = 0; i < 4; i++) {
+            for (int i = 0; i < Common.D_MAX_AXIS_NUM; i++) {
                 // Controls.Find searches child containers. The [0] index relies on each numbered
                 // label existing for axes 1 to 4.
                 Control[] cTbPos = Controls.Find("lblCurrentPos" + (i + 1).ToString(), true);
@@ -1042,7 +1042,7 @@ namespace XA_PA4 {
                 flgdOutput2.SetData(3, 1, m_bOutputData[3] == true  ? Common.GetResourceStr(3216) : "-"); //ON
 
                 //現在値再生
-                for (int i = 0; i < 4; i++) {
+                for (int i = 0; i < Common.D_MAX_AXIS_NUM; i++) {
                     Control[] cTbPos = Controls.Find("lblCurrentPos" + (i + 1).ToString(), true);
                     Control[] cTbPosPrg = Controls.Find("lblExecCurrentPos" + (i + 1).ToString(), true);
 
