@@ -1103,10 +1103,9 @@ namespace XA_PA4 {
                 }
 
 		        //プログラム実行　現在値再生
-                ArrayList arrExecList = new ArrayList();
                 // Works on a copy of the list reference the monitor thread last published. That
                 // thread replaces the list as a whole and never edits it in place.
-                arrExecList = (ArrayList)m_arrExecPrgList.Clone();
+                ArrayList arrExecList = (ArrayList)m_arrExecPrgList.Clone();
                 // Slots beyond the running list are cleared so that programs which have finished
                 // do not stay on screen. The first column shows the 1-based slot number.
                 for (int i = 0; i < Common.D_MAX_PRG_EXEC; i++) {
