@@ -384,7 +384,6 @@ namespace XA_PA4
 						// A TIM operand typed with a decimal point is normalized to two decimals,
 						// for example "1.5" becomes "1.50". Without a point, "15" is left as
 						// typed.
-						num = 0.0;
 						if(double.TryParse(prgflgd.Editor.Text, out num))
 						{
 							if(0 <= prgflgd.Editor.Text.IndexOf('.'))
@@ -416,7 +415,6 @@ namespace XA_PA4
 					{
 						// A PLS Operand 2 with a decimal point is normalized to one decimal, for
 						// example "2." becomes "2.0".
-						num = 0.0;
 						if(double.TryParse(prgflgd.Editor.Text, out num))
 						{
 							if(0 <= prgflgd.Editor.Text.IndexOf('.'))
@@ -1227,7 +1225,7 @@ namespace XA_PA4
 						// Field i goes to column i + 1. Missing fields leave their columns
 						// untouched, fields past Comment are ignored, and clipboard rows past the
 						// grid's last row are dropped.
-						p_Grid[p_Grid.Row + NowRow, nNowCol] = strFieldArray[nNowCol - 1].ToString();
+						p_Grid[p_Grid.Row + NowRow, nNowCol] = strFieldArray[nNowCol - 1];
 					}
 				} // end of if
 			}// end of for NowRow Count
@@ -1280,7 +1278,6 @@ namespace XA_PA4
 				int nGridCount = 0;
 
 				int allrow = 0;
-				int SubCount = 0;
 
 				for(int i = 0; i < TabControl.TabPages.Count; i++)
 				{
@@ -1290,8 +1287,7 @@ namespace XA_PA4
 
 				// Steps held in the other tabs, so that the limit applies to the program as a
 				// whole.
-				SubCount = allrow - info.arrCmdList.Count;
-				nGridCount = SubCount;
+				nGridCount = allrow - info.arrCmdList.Count;
 
 				for(int i = 0; i < nFlgdRowCount; i ++)
 				{
