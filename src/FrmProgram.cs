@@ -14,7 +14,7 @@ namespace XA_PA4
 	/// </summary>
 	public class FrmProgram : System.Windows.Forms.Form
 	{
-		// 表示データのスワップの判定
+		// 表示データの編集状態の判定
 		private bool m_bDataEdit;
 
 		// 表示データのスワップの判定
