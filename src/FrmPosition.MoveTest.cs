@@ -143,7 +143,7 @@ namespace XA_PA4
 
             // One row per selected position and one column per enabled axis, filled from the
             // controller before any move.
-            AxisPosiData_int = new int[m_arrMovePos.Count, m_nEnableAxisNum];
+            AxisPosiData = new int[m_arrMovePos.Count, m_nEnableAxisNum];
 
             /* ポジションデータ取得*/
             for (nCurrentPos = 0; nCurrentPos < m_arrMovePos.Count; nCurrentPos++)
@@ -184,7 +184,7 @@ namespace XA_PA4
                 int nAxisCount = 0;
                 for (int nCount = 0; nCount < m_nEnableAxisNum; nCount++)
                 {
-                    AxisPosiData_int[nCurrentPos, nCount] = System.Convert.ToInt32(strAns.Substring(nAxisCount + 2, 6), 16);
+                    AxisPosiData[nCurrentPos, nCount] = System.Convert.ToInt32(strAns.Substring(nAxisCount + 2, 6), 16);
                     nAxisCount = nAxisCount + 8;
                 }
             }
@@ -233,7 +233,7 @@ namespace XA_PA4
                                         for (int k = 0; k < m_nEnableAxisNum; k++)
                                         {
                                             //移動を開始する座標を取得
-                                            nMovePos = AxisPosiData_int[m_nMoveTestPosIdx, k];
+                                            nMovePos = AxisPosiData[m_nMoveTestPosIdx, k];
                                             nDiff = 0;
 
                                             //移動量が正の場合

@@ -23,9 +23,7 @@ namespace XA_PA4
         private string             m_strFilePath    = "";
         private bool               m_bSwap          = false;
         private bool               m_bEnableEdit    = true;
-        private string[,]          AxisPosiData;
-        private int[,]             AxisPosiData_int;
-        private int[,]             dimv;
+        private int[,]             AxisPosiData;
 
         private bool               m_bDataEdit      = false;                  // ポジション編集フラグ
         private int                m_nPositionNum   = 0;                      // ポジション数
