@@ -178,12 +178,12 @@ namespace XA_PA4
             }
 
             // ﾃﾞﾊﾞｲｽが実行中タスク確認
-            int nMstEnd = 0;
+            int nTask = 0;
             // A nonzero count means a task is running on the device, and moves are refused. If the
             // count cannot be read, the method returns without a message.
-            if (m_pParent.ReadExecTaskNum(out nMstEnd))
+            if (m_pParent.ReadExecTaskNum(out nTask))
             {
-                if (nMstEnd != 0)
+                if (nTask != 0)
                 {
                     string strMsg = Common.GetResourceStr(451) + "\r\n\r\n" +
                                     Common.GetResourceStr(452);
@@ -384,11 +384,11 @@ namespace XA_PA4
         /// <param name="e">イベント</param>
         private void cmdHome_Click(object sender, EventArgs e)
         {
-            int nMstEnd = 0;
+            int nTask = 0;
             // ﾃﾞﾊﾞｲｽが実行中タスク確認
-            if (m_pParent.ReadExecTaskNum(out nMstEnd))
+            if (m_pParent.ReadExecTaskNum(out nTask))
             {
-                if (nMstEnd != 0)
+                if (nTask != 0)
                 {
                     string strMsg = Common.GetResourceStr(451) + "\r\n\r\n" +
                                     Common.GetResourceStr(452);
@@ -421,12 +421,12 @@ namespace XA_PA4
         {
             int nWaitTime = 0;
             bool bThFlg = false;
-            int nMstEnd = 0;
+            int nTask = 0;
 
             // ﾃﾞﾊﾞｲｽが実行中タスク確認
-            if (m_pParent.ReadExecTaskNum(out nMstEnd))
+            if (m_pParent.ReadExecTaskNum(out nTask))
             {
-                if (nMstEnd != 0)
+                if (nTask != 0)
                 {
                     string strMsg = Common.GetResourceStr(451) + "\r\n\r\n" +
                                     Common.GetResourceStr(452);
@@ -758,12 +758,12 @@ namespace XA_PA4
         {
             int nWaitTime = 0;
             bool bThFlg = false;
-            int nMstEnd = 0;
+            int nTask = 0;
 
             // ﾃﾞﾊﾞｲｽが実行中タスク確認
-            if (m_pParent.ReadExecTaskNum(out nMstEnd))
+            if (m_pParent.ReadExecTaskNum(out nTask))
             {
-                if (nMstEnd != 0)
+                if (nTask != 0)
                 {
                     string strMsg = Common.GetResourceStr(451) + "\r\n\r\n" +
                                     Common.GetResourceStr(452);

@@ -47,11 +47,11 @@ namespace XA_PA4
 								bProcess = false;										// 値じゃないのではじく
 
 							// 単位の戻しとパルスに変換
-							Common.DeviceData	m_DevData = (Common.DeviceData)Common.g_AxisDataList[e.Col-1];
+							Common.DeviceData	pDevice = (Common.DeviceData)Common.g_AxisDataList[e.Col-1];
 							// The mm entry is adjusted with the axis lead and pulses per
 							// revolution and then turned into pulses, so the range check below is
 							// done in pulses against plus or minus nDevMaxPulse, not in mm.
-							double dChgMM = Common.GetMmToUseMm( m_DevData.nDevLead, m_DevData.nDevPPR, dVal );
+							double dChgMM = Common.GetMmToUseMm( pDevice.nDevLead, pDevice.nDevPPR, dVal );
 							long lpls = Common.GetMmToPulse( (Common.DeviceData)Common.g_AxisDataList[e.Col-1], dChgMM );
 							long lMaxPls = ((Common.DeviceData)Common.g_AxisDataList[e.Col-1]).nDevMaxPulse;
 
@@ -235,21 +235,21 @@ namespace XA_PA4
                         {
 						
 						// 最大移動量与える
-						Common.DeviceData m_DevData = (Common.DeviceData)Common.g_AxisDataList[flgdData.Col-1];
+						Common.DeviceData pDevice = (Common.DeviceData)Common.g_AxisDataList[flgdData.Col-1];
 
                         // Dist単位がmmの場合とパルスの場合で呼び分かれる
                         if (Common.g_SystemInfo.nDispMmUnit == 1)
                         {
-                            strMsg = Common.GetResourceStr(50) + "0.000" + Common.GetResourceStr(51) + m_DevData.nDevMaxStroke.ToString("f3") + Common.GetResourceStr(52);
+                            strMsg = Common.GetResourceStr(50) + "0.000" + Common.GetResourceStr(51) + pDevice.nDevMaxStroke.ToString("f3") + Common.GetResourceStr(52);
                         }
                         else
                         {
-                            strMsg = Common.GetResourceStr(50) + "0" + Common.GetResourceStr(51) + m_DevData.nDevMaxPulse.ToString() + Common.GetResourceStr(53);
+                            strMsg = Common.GetResourceStr(50) + "0" + Common.GetResourceStr(51) + pDevice.nDevMaxPulse.ToString() + Common.GetResourceStr(53);
                         }
 
 						// 1mm当りのパルスを変換する
-						long ppm = Common.GetMmToPulse(m_DevData, 1);
-						double dmm = Common.GetPulseToMm(m_DevData, 1);
+						long ppm = Common.GetMmToPulse(pDevice, 1);
+						double dmm = Common.GetPulseToMm(pDevice, 1);
 
 						// intAxi is the 1-based axis number, so it matches the TypeR1 to TypeR4
 						// flags.
@@ -557,7 +557,7 @@ namespace XA_PA4
 					{
 						// Each arrPosData entry holds one axis's positions, indexed by position
 						// number. Axis nCol is shown in grid column nCol + 1.
-						Common.PositionData [] pdosdata = (Common.PositionData [])m_arrPosInfo.arrPosData[nCol];
+						Common.PositionData [] pPosData = (Common.PositionData [])m_arrPosInfo.arrPosData[nCol];
 
 						// 底色設定
 						if( nCol % 2 == 0 )
@@ -566,7 +566,7 @@ namespace XA_PA4
 							flgdData.SetCellStyle( D_POS_DATA_ROW + nPosIdx, nCol + 1, "NormalColorCell" );
 
 						// 位置表示
-						switch( pdosdata[m_nStartIdx+nPosIdx].nWay )
+						switch( pPosData[m_nStartIdx+nPosIdx].nWay )
 						{
 						case 0:											// 停止位置以外は表示しない
 							flgdData.SetData( D_POS_DATA_ROW + nPosIdx, nCol + 1, "N" );
@@ -576,16 +576,16 @@ namespace XA_PA4
 
 							if( Common.g_SystemInfo.nDispMmUnit == 0 )		// パルス単位
 							{
-								strPos = pdosdata[m_nStartIdx+nPosIdx].nPulse.ToString();
+								strPos = pPosData[m_nStartIdx+nPosIdx].nPulse.ToString();
 
 							}
 							else											// mm単位
 							{
-								strPos = pdosdata[m_nStartIdx+nPosIdx].dPosition.ToString("f3");
+								strPos = pPosData[m_nStartIdx+nPosIdx].dPosition.ToString("f3");
 							}
 
 							// 移動量を表示
-							switch( pdosdata[m_nStartIdx+nPosIdx].nWay )
+							switch( pPosData[m_nStartIdx+nPosIdx].nWay )
 							{
 							case 1:
 								flgdData.SetData( D_POS_DATA_ROW + nPosIdx, nCol + 1, strPos );
@@ -698,32 +698,32 @@ namespace XA_PA4
 					int nCol = 0;
 					for( nCol = 0; nCol < m_arrPosInfo.arrPosData.Count; nCol++ )
 					{
-						Common.PositionData [] pdosdata = (Common.PositionData [])m_arrPosInfo.arrPosData[nCol];
+						Common.PositionData [] pPosData = (Common.PositionData [])m_arrPosInfo.arrPosData[nCol];
 
 						// 位置表示
 						string strPos = "";
 						if( Common.g_SystemInfo.nDispMmUnit == 0 )											// パルス単位
 						{
-							strPos = pdosdata[m_nStartIdx+nPosIdx].nPulse.ToString();
+							strPos = pPosData[m_nStartIdx+nPosIdx].nPulse.ToString();
 
 						}
 						else																				// mm単位
 						{
 							// In mm mode the stored dPosition is recomputed from nPulse and
 							// written back into the position data, not only shown.
-							pdosdata[m_nStartIdx+nPosIdx].dPosition = Common.GetPulseToMm( (Common.DeviceData)Common.g_AxisDataList[nCol], pdosdata[m_nStartIdx+nPosIdx].nPulse );
-							strPos = pdosdata[m_nStartIdx+nPosIdx].dPosition.ToString("f3");
+							pPosData[m_nStartIdx+nPosIdx].dPosition = Common.GetPulseToMm( (Common.DeviceData)Common.g_AxisDataList[nCol], pPosData[m_nStartIdx+nPosIdx].nPulse );
+							strPos = pPosData[m_nStartIdx+nPosIdx].dPosition.ToString("f3");
 						}
 
 						// 位置表示
-						switch( pdosdata[m_nStartIdx+nPosIdx].nWay )
+						switch( pPosData[m_nStartIdx+nPosIdx].nWay )
 						{
 						case 0:											// 停止位置以外は表示しない
 							flgdData.SetData( D_POS_DATA_ROW + nPosIdx, nCol + 1, "N" );
 							break;
 						default:
 							// 移動量を設定
-							switch( pdosdata[m_nStartIdx+nPosIdx].nWay )
+							switch( pPosData[m_nStartIdx+nPosIdx].nWay )
 							{
 							case 1:
 								flgdData.SetData( D_POS_DATA_ROW + nPosIdx, nCol + 1, strPos );

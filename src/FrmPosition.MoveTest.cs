@@ -126,7 +126,7 @@ namespace XA_PA4
             //Pauseかどうかを検知
             bool bMovePause = false; 
             //軸が移動中かどうか
-            bool bAxisPause = false;
+            bool bAxisMove = false;
             //すべての指定位置に移動がおわったらTrue
             bool bCompleteMove = false;
 
@@ -138,7 +138,7 @@ namespace XA_PA4
             int nWaitCount = 0;
             string strAns = "";
             string strAns2 = "";
-            string strNData2 = "";
+            string strPosNo = "";
             double nWaitTime = double.MinValue;
 
             // One row per selected position and one column per enabled axis, filled from the
@@ -148,13 +148,13 @@ namespace XA_PA4
             /* ポジションデータ取得*/
             for (nCurrentPos = 0; nCurrentPos < m_arrMovePos.Count; nCurrentPos++)
             {
-                strNData2 = m_arrMovePos[nCurrentPos].ToString();
-                int b = Convert.ToInt32(strNData2);
+                strPosNo = m_arrMovePos[nCurrentPos].ToString();
+                int nPosNo = Convert.ToInt32(strPosNo);
                 // The position number goes out as three uppercase hex digits. For example, 26 is
                 // sent as "01A".
-                strNData2 = b.ToString("X3").PadLeft(3, '0');
+                strPosNo = nPosNo.ToString("X3").PadLeft(3, '0');
 
-                if (!Common.g_Comm.StartSend("0RP" + strNData2 + "\r\n", 48, out strAns)) //ErrorCode 39byte
+                if (!Common.g_Comm.StartSend("0RP" + strPosNo + "\r\n", 48, out strAns)) //ErrorCode 39byte
                 {
                     if (Common.g_Comm.ErrNo == -3)
                         m_pParent.DispErrContents(strAns);
@@ -226,8 +226,8 @@ namespace XA_PA4
                             #region move
                             case Common.MoveTestStep.Move:
                                 {
-                                    int nMoveCount = (int)m_arrMovePos[m_nMoveTestPosIdx];
-                                    if (m_pParent.MoveToPosNo(nEnableAxisFlg, nMoveCount))
+                                    int nPosNo = (int)m_arrMovePos[m_nMoveTestPosIdx];
+                                    if (m_pParent.MoveToPosNo(nEnableAxisFlg, nPosNo))
                                     {
                                         nWaitTime = double.MinValue;
                                         for (int k = 0; k < m_nEnableAxisNum; k++)
@@ -280,9 +280,9 @@ namespace XA_PA4
                                 System.Threading.Thread.Sleep(20);
                                 // A false return means the axis state could not be read, and the
                                 // run is aborted.
-                                if (m_pParent.IsAxisMove(m_nEnableAxisNum, out bAxisPause))
+                                if (m_pParent.IsAxisMove(m_nEnableAxisNum, out bAxisMove))
                                 {
-                                    if (bAxisPause == false)
+                                    if (bAxisMove == false)
                                     {
                                         nCurrentPulse = CurrentPosMoveTest();
 
@@ -463,7 +463,7 @@ namespace XA_PA4
         public bool WaitMoveComplete(int p_nTimeout)
         {
             bool bReturn = true;
-            bool bPause = false;
+            bool bMove = false;
 
             Stopwatch SW = new Stopwatch();
 
@@ -473,9 +473,9 @@ namespace XA_PA4
 		    /* 移動完了待ち*/
             do
             {
-                if (m_pParent.IsAxisMove(m_nEnableAxisNum, out bPause))
+                if (m_pParent.IsAxisMove(m_nEnableAxisNum, out bMove))
                 {
-                    if (bPause)
+                    if (bMove)
                     {
                         if(SW.Elapsed.TotalMilliseconds > p_nTimeout)
                         {
@@ -490,7 +490,7 @@ namespace XA_PA4
                     bReturn = false;
                     break;
                 }
-            } while (bPause);
+            } while (bMove);
 
             return bReturn;
         }

@@ -700,23 +700,23 @@ namespace XA_PA4
 				}
 			}
 
-			int nHomeAxisNumber = 0;
+			int nMoveAxisFlg = 0;
 			for (int i = 0; i < m_nEnableAxisNum; i++)
 			{
 				Control[] ctnAxisID = Controls.Find("chkMoveAxis" + (i + 1), true);
 				if (((CheckBox)ctnAxisID[0]).Checked)
 				{
 					// Builds an axis bitmask: axis 1 is bit 0, e.g. axes 1 and 3 checked give 5.
-					nHomeAxisNumber = nHomeAxisNumber + (1 << i);
+					nMoveAxisFlg = nMoveAxisFlg + (1 << i);
 				}
 			}
-			if (0 < nHomeAxisNumber)
+			if (0 < nMoveAxisFlg)
 			{
 				int nPosNo = 0;
 				// If the label does not parse, position number 0 is used.
 				int.TryParse(lblPosiNo.Text, out nPosNo);
 
-				m_pParent.MoveToPosNo(nHomeAxisNumber, nPosNo);
+				m_pParent.MoveToPosNo(nMoveAxisFlg, nPosNo);
 				frmMain.ResetCompFalg = true;
 
 				//이동 체크 
