@@ -137,7 +137,6 @@ namespace XA_PA4
             int nMovePos = 0,nCurrentPos = 0,nDiff = 0;
             int nWaitCount = 0;
             string strAns = "";
-            string strAns2 = "";
             string strPosNo = "";
             double nWaitTime = double.MinValue;
 
@@ -175,11 +174,10 @@ namespace XA_PA4
                     return;
                 }
 
-                strAns2 = strAns;
                 // The 32 characters after the 6-character header hold 8 characters per axis. For
                 // each axis, its characters 2 to 7 are read as a hex count. Axis 0 uses characters
                 // 2 to 7 and axis 1 uses characters 10 to 15.
-                strAns = strAns2.Substring(6, 32);
+                strAns = strAns.Substring(6, 32);
 
                 int nAxisCount = 0;
                 for (int nCount = 0; nCount < m_nEnableAxisNum; nCount++)

@@ -940,7 +940,7 @@ namespace XA_PA4
 				Control[] ctnServoCheck = Controls.Find("chkServoOn" + (i + 1), true);
 				// Only visible boxes count, and the bit is set for each unchecked one, e.g. 2 and
 				// 4 unchecked give 10.
-				if (((CheckBox)ctnServoCheck[0]).Visible && !((CheckBox)ctnServoCheck[0]).Checked)
+				if (ctnServoCheck[0].Visible && !((CheckBox)ctnServoCheck[0]).Checked)
 				{
 					nServoFlag = nServoFlag + (1 << i);
 				}

@@ -632,7 +632,6 @@ namespace XA_PA4
                 // named control exists.
                 for (int i = 0; i < m_nEnableAxisNum; i++)
                 {
-                        var lbl = Controls.Find("lblTeachingPos" + (i + 1).ToString(), true);
                         var grp = Controls.Find("grpAxis" + (i + 1).ToString(), true);
                         var chk = Controls.Find("chkMoveAxis" + (i + 1).ToString(), true);
                         var read = Controls.Find("chkReadAxis" + (i + 1).ToString(), true);
@@ -640,8 +639,6 @@ namespace XA_PA4
                         grp[0].Enabled = true;
                         chk[0].Enabled = true;
                         read[0].Enabled = true;
-                        ((CheckBox)chk[0]).Enabled = true;
-                        ((CheckBox)read[0]).Enabled = true;
                         img[0].Visible = true;
                         ((CheckBox)chk[0]).Checked = true;
                         ((CheckBox)read[0]).Checked = true;
@@ -919,7 +916,7 @@ namespace XA_PA4
                     if (tmpDevice.nWithPG == 1)
                     {
                         ((CheckBox)chk[0]).Checked = true;
-                        ((CheckBox)chk[0]).Visible = bChk;
+                        chk[0].Visible = bChk;
                     }
             }
         }
