@@ -203,14 +203,14 @@ namespace XA_PA4
 
             if (m_pParent.WriteJogAcc(Common.g_SystemInfo.nJogAcc) == false)
             {
-                m_pParent.ChangeMode(Common.JogMode.Disable, Common.IoMode.Normal, 4);
+                m_pParent.ChangeMode(Common.JogMode.Disable, Common.IoMode.Normal, Common.D_MAX_AXIS_NUM);
                 return;
             }
 
             if (m_pParent.WriteMoveVelAcc(Common.g_SystemInfo.nMoveVel,
                                     Common.g_SystemInfo.nMoveAcc) == false)
             {
-                m_pParent.ChangeMode(Common.JogMode.Disable, Common.IoMode.Normal, 4);
+                m_pParent.ChangeMode(Common.JogMode.Disable, Common.IoMode.Normal, Common.D_MAX_AXIS_NUM);
                 return;
             }
 
@@ -219,7 +219,7 @@ namespace XA_PA4
             // 原点復帰完了状態を確認する
             if (m_pParent.CheckOrgComp(m_nEnableAxisNum, out bOrgComp) == false)
             {
-                m_pParent.ChangeMode(Common.JogMode.Disable, Common.IoMode.Normal, 4);
+                m_pParent.ChangeMode(Common.JogMode.Disable, Common.IoMode.Normal, Common.D_MAX_AXIS_NUM);
                 return;
             }
 
@@ -237,13 +237,13 @@ namespace XA_PA4
                 {
                     if (m_pParent.MoveToHomeProc(m_nEnableAxisNum) == false)
                     {
-                        m_pParent.ChangeMode(Common.JogMode.Disable, Common.IoMode.Normal, 4);
+                        m_pParent.ChangeMode(Common.JogMode.Disable, Common.IoMode.Normal, Common.D_MAX_AXIS_NUM);
                         return;
                     }
                 }
                 else
                 {
-                    m_pParent.ChangeMode(Common.JogMode.Disable, Common.IoMode.Normal, 4);
+                    m_pParent.ChangeMode(Common.JogMode.Disable, Common.IoMode.Normal, Common.D_MAX_AXIS_NUM);
                     return;
                 }
 
@@ -271,7 +271,7 @@ namespace XA_PA4
             if (bOk == false)
             {
                 MessageBox.Show(Common.GetResourceStr(3231), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                m_pParent.ChangeMode(Common.JogMode.Disable, Common.IoMode.Normal, 4);
+                m_pParent.ChangeMode(Common.JogMode.Disable, Common.IoMode.Normal, Common.D_MAX_AXIS_NUM);
                 return;
             }
 
@@ -370,7 +370,7 @@ namespace XA_PA4
                 }
             }
 
-            m_pParent.ChangeMode(Common.JogMode.Disable, Common.IoMode.Normal, 4);
+            m_pParent.ChangeMode(Common.JogMode.Disable, Common.IoMode.Normal, Common.D_MAX_AXIS_NUM);
 
             this.frmOperation.Enabled = true;
             this.btnPosRev.Enabled = true;
@@ -896,7 +896,7 @@ namespace XA_PA4
                         // 単位mmの場合はパルスに変換する
                         double dPos = 0;
                         double.TryParse(pFrm.txtReadyPos.Text, out dPos);
-                        Common.g_SystemInfo.nZWaitPos = Common.GetMmToPulse((Common.DeviceData)Common.g_AxisDataList[2],
+                        Common.g_SystemInfo.nZWaitPos = Common.GetMmToPulse((Common.DeviceData)Common.g_AxisDataList[(int)Common.E_AXIS_NUM.eZ],
                                                 dPos);
                     }
                     else

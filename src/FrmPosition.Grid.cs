@@ -459,10 +459,10 @@ namespace XA_PA4
 
             // 表示と更新
 
-            flgdData.SetData(nRow, 1, Common.GetResourceStr(220) + ":" + ((Common.DeviceData)Common.g_AxisDataList[0]).strDeviceName);
-            flgdData.SetData(nRow, 2, Common.GetResourceStr(221) + ":" + ((Common.DeviceData)Common.g_AxisDataList[1]).strDeviceName);
-            flgdData.SetData(nRow, 3, Common.GetResourceStr(222) + ":" + ((Common.DeviceData)Common.g_AxisDataList[2]).strDeviceName);
-            flgdData.SetData(nRow, 4, Common.GetResourceStr(223) + ":" + ((Common.DeviceData)Common.g_AxisDataList[3]).strDeviceName);
+            flgdData.SetData(nRow, 1, Common.GetResourceStr((int)Common.E_STRING_NUM.MOTOR_X_TYPE) + ":" + ((Common.DeviceData)Common.g_AxisDataList[0]).strDeviceName);
+            flgdData.SetData(nRow, 2, Common.GetResourceStr((int)Common.E_STRING_NUM.MOTOR_Y_TYPE) + ":" + ((Common.DeviceData)Common.g_AxisDataList[1]).strDeviceName);
+            flgdData.SetData(nRow, 3, Common.GetResourceStr((int)Common.E_STRING_NUM.MOTOR_Z_TYPE) + ":" + ((Common.DeviceData)Common.g_AxisDataList[2]).strDeviceName);
+            flgdData.SetData(nRow, 4, Common.GetResourceStr((int)Common.E_STRING_NUM.MOTOR_T_TYPE) + ":" + ((Common.DeviceData)Common.g_AxisDataList[3]).strDeviceName);
 
             // 回転軸の判定
             FrmMain.TypeR1 = false;

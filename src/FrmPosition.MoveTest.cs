@@ -437,7 +437,7 @@ namespace XA_PA4
                     lblCompleteNo.Text = m_arrMovePos[m_nMoveTestNowPosIdx].ToString();
                     // At most four axes are shown, in the labels lblCurrentPos1 to lblCurrentPos4,
                     // searched through nested controls.
-                    for (int i = 0; i < 4 && i < p_nNowPulse.Length; i++)//NUMBER OF AXIS
+                    for (int i = 0; i < Common.D_MAX_AXIS_NUM && i < p_nNowPulse.Length; i++)//NUMBER OF AXIS
                     {
                         Control[] txtCurPos = this.Controls.Find("lblCurrentPos" + (i + 1).ToString(), true);
                         long lngCurrentPos = p_nNowPulse[i];

@@ -935,7 +935,7 @@ namespace XA_PA4
 		public  void ChangeServo()
 		{
 			int nServoFlag = 0;
-			for (int i = 0; i < 4; i++)
+			for (int i = 0; i < Common.D_MAX_AXIS_NUM; i++)
 			{
 				Control[] ctnServoCheck = Controls.Find("chkServoOn" + (i + 1), true);
 				// Only visible boxes count, and the bit is set for each unchecked one, e.g. 2 and

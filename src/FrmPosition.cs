@@ -385,10 +385,11 @@ namespace XA_PA4
             }
 
             // The controller is put back into Normal mode only if the form closes in teaching mode
-            // with the link usable. 4 is passed where teaching entry passes m_nEnableAxisNum.
+            // with the link usable. D_MAX_AXIS_NUM is passed where teaching entry passes
+            // m_nEnableAxisNum.
             if (rdoTeaching.Checked && Common.g_Comm.IsOpen && Common.g_Comm.ErrNo == 0)
             {
-                m_pParent.ChangeMode(Common.JogMode.Disable, Common.IoMode.Normal, 4);
+                m_pParent.ChangeMode(Common.JogMode.Disable, Common.IoMode.Normal, Common.D_MAX_AXIS_NUM);
             }
             
             // The threads are stopped last, after the save prompt and the mode change.
@@ -675,7 +676,7 @@ namespace XA_PA4
                 // Otherwise the controller is left as it is.
                 if (Common.g_Comm.IsOpen && Common.g_Comm.ErrNo == 0)
                 {
-                    m_pParent.ChangeMode(Common.JogMode.Disable, Common.IoMode.Normal, 4);
+                    m_pParent.ChangeMode(Common.JogMode.Disable, Common.IoMode.Normal, Common.D_MAX_AXIS_NUM);
                 }
             }            
         }
@@ -901,7 +902,7 @@ namespace XA_PA4
                 chkDirectTeach.BackColor = SystemColors.Control;
                 // Normal I/O mode is restored before ChangeDirectTeachStatus re-enables the jog
                 // controls.
-                m_pParent.ChangeMode(Common.JogMode.Disable, Common.IoMode.Normal, 4);
+                m_pParent.ChangeMode(Common.JogMode.Disable, Common.IoMode.Normal, Common.D_MAX_AXIS_NUM);
                 ChangeDirectTeachStatus(true, m_nEnableAxisNum);
                 bChk = false;
             }
@@ -909,7 +910,7 @@ namespace XA_PA4
             // Goes over all four axes whatever m_nEnableAxisNum is, so g_AxisDataList must hold at
             // least four entries. Setting Checked to true raises CheckedChanged only when the box
             // was false.
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < Common.D_MAX_AXIS_NUM; i++)
             {
                     var chk = Controls.Find("chkServoOn" + (i + 1).ToString(), true);
                     Common.DeviceData tmpDevice = (Common.DeviceData)(Common.g_AxisDataList[i]);
@@ -953,7 +954,7 @@ namespace XA_PA4
                         double.TryParse(frm.txtReadyPos.Text, out d);
                         // In mm display, the entered value is converted to pulses using the device
                         // data of the third axis (index 2).
-                        Common.g_SystemInfo.nZWaitPos = Common.GetMmToPulse(((Common.DeviceData)Common.g_AxisDataList[2]), d);
+                        Common.g_SystemInfo.nZWaitPos = Common.GetMmToPulse(((Common.DeviceData)Common.g_AxisDataList[(int)Common.E_AXIS_NUM.eZ]), d);
                     }
                     else
                     {
