@@ -62,7 +62,7 @@ namespace XA_PA4
 							else
 							{
 								// 値を返す mm
-								double dPls  = Common.GetPulseToMm( (Common.DeviceData)Common.g_AxisDataList[e.Col-1], lpls );
+								double dMm  = Common.GetPulseToMm( (Common.DeviceData)Common.g_AxisDataList[e.Col-1], lpls );
 								string strPlus = "";
 								if( strValue.IndexOf("+") == 0 )
 									strPlus = "+";
@@ -70,7 +70,7 @@ namespace XA_PA4
 								// pulses and back, so the cell shows the distance the axis can
 								// actually reach, with three decimals, and a leading "+" typed by
 								// the user is kept.
-								flgdData.Editor.Text = strPlus + dPls.ToString("f3");					// 入力値を返却
+								flgdData.Editor.Text = strPlus + dMm.ToString("f3");					// 入力値を返却
 							}
 						}
 						else															// Dist[pls]単位
@@ -415,8 +415,8 @@ namespace XA_PA4
         {
             // The style names are the ones passed to SetCellStyle in DispPositionData. The red
             // variants use a bold font.
-            CellStyle test_cellStyle = flgdData.Styles.Add("SelectCell");                        // 選択状態セル
-            CellStyle test_redCellStyle = flgdData.Styles.Add("SelectRedCell");                   // 選択状態文字赤セル
+            CellStyle select_cellStyle = flgdData.Styles.Add("SelectCell");                        // 選択状態セル
+            CellStyle selectRed_cellStyle = flgdData.Styles.Add("SelectRedCell");                   // 選択状態文字赤セル
             CellStyle normal_cellStyle = flgdData.Styles.Add("NormalCell");                      // 一般状態セル
 
             CellStyle normalColor_cellStyle = flgdData.Styles.Add("NormalColorCell");             // 一般状態セル(背景色あり)
@@ -429,21 +429,21 @@ namespace XA_PA4
             CellStyle normalRedComment_cellStyle = flgdData.Styles.Add("NormalCommentRedCell");       //! < 一般状態文字赤セル(コメント)
 
             //テスト状態の色設定(背景)
-            test_redCellStyle.BackColor = test_cellStyle.BackColor = selectComment_cellStyle.BackColor = selectRedComment_cellStyle.BackColor = Color.PaleTurquoise;
+            selectRed_cellStyle.BackColor = select_cellStyle.BackColor = selectComment_cellStyle.BackColor = selectRedComment_cellStyle.BackColor = Color.PaleTurquoise;
             normal_cellStyle.BackColor = normalRed_cellStyle.BackColor = normalComment_cellStyle.BackColor = normalRedComment_cellStyle.BackColor = Color.White;
             normalColor_cellStyle.BackColor = normalRedColor_cellStyle.BackColor = Color.LightGoldenrodYellow;
 
             //テスト状態の色設定(文字)
-            test_redCellStyle.ForeColor = normalRed_cellStyle.ForeColor = normalRedColor_cellStyle.ForeColor = selectRedComment_cellStyle.ForeColor = normalRedComment_cellStyle.ForeColor = Color.Red;
-            test_cellStyle.ForeColor = selectComment_cellStyle.ForeColor = normal_cellStyle.ForeColor = normalComment_cellStyle.ForeColor = normalColor_cellStyle.ForeColor = Color.Black;
+            selectRed_cellStyle.ForeColor = normalRed_cellStyle.ForeColor = normalRedColor_cellStyle.ForeColor = selectRedComment_cellStyle.ForeColor = normalRedComment_cellStyle.ForeColor = Color.Red;
+            select_cellStyle.ForeColor = selectComment_cellStyle.ForeColor = normal_cellStyle.ForeColor = normalComment_cellStyle.ForeColor = normalColor_cellStyle.ForeColor = Color.Black;
 
             //文字サイズ設定
-            test_redCellStyle.Font = selectRedComment_cellStyle.Font = normalRed_cellStyle.Font = normalRedColor_cellStyle.Font = normalRedComment_cellStyle.Font = new System.Drawing.Font(flgdData.Font, System.Drawing.FontStyle.Bold);
-            test_cellStyle.Font = selectComment_cellStyle.Font = normal_cellStyle.Font = normalComment_cellStyle.Font = normalColor_cellStyle.Font = new System.Drawing.Font(flgdData.Font, System.Drawing.FontStyle.Regular);
+            selectRed_cellStyle.Font = selectRedComment_cellStyle.Font = normalRed_cellStyle.Font = normalRedColor_cellStyle.Font = normalRedComment_cellStyle.Font = new System.Drawing.Font(flgdData.Font, System.Drawing.FontStyle.Bold);
+            select_cellStyle.Font = selectComment_cellStyle.Font = normal_cellStyle.Font = normalComment_cellStyle.Font = normalColor_cellStyle.Font = new System.Drawing.Font(flgdData.Font, System.Drawing.FontStyle.Regular);
 
 
             // 文字位置の設定
-            test_cellStyle.TextAlign  = test_redCellStyle.TextAlign  = normal_cellStyle.TextAlign  = normalColor_cellStyle.TextAlign  = normalRed_cellStyle.TextAlign = normalRedColor_cellStyle.TextAlign = TextAlignEnum.CenterCenter;
+            select_cellStyle.TextAlign  = selectRed_cellStyle.TextAlign  = normal_cellStyle.TextAlign  = normalColor_cellStyle.TextAlign  = normalRed_cellStyle.TextAlign = normalRedColor_cellStyle.TextAlign = TextAlignEnum.CenterCenter;
             selectComment_cellStyle.TextAlign = selectRedComment_cellStyle.TextAlign = normalComment_cellStyle.TextAlign = normalRedComment_cellStyle.TextAlign = TextAlignEnum.LeftCenter;
         }
 
