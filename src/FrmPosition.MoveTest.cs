@@ -126,7 +126,7 @@ namespace XA_PA4
             //Pauseかどうかを検知
             bool bMovePause = false; 
             //軸が移動中かどうか
-            bool bAxisPause = false;
+            bool bAxisMove = false;
             //すべての指定位置に移動がおわったらTrue
             bool bCompleteMove = false;
 
@@ -137,24 +137,23 @@ namespace XA_PA4
             int nMovePos = 0,nCurrentPos = 0,nDiff = 0;
             int nWaitCount = 0;
             string strAns = "";
-            string strAns2 = "";
-            string strNData2 = "";
+            string strPosNo = "";
             double nWaitTime = double.MinValue;
 
             // One row per selected position and one column per enabled axis, filled from the
             // controller before any move.
-            AxisPosiData_int = new int[m_arrMovePos.Count, m_nEnableAxisNum];
+            AxisPosiData = new int[m_arrMovePos.Count, m_nEnableAxisNum];
 
             /* ポジションデータ取得*/
             for (nCurrentPos = 0; nCurrentPos < m_arrMovePos.Count; nCurrentPos++)
             {
-                strNData2 = m_arrMovePos[nCurrentPos].ToString();
-                int b = Convert.ToInt32(strNData2);
+                strPosNo = m_arrMovePos[nCurrentPos].ToString();
+                int nPosNo = Convert.ToInt32(strPosNo);
                 // The position number goes out as three uppercase hex digits. For example, 26 is
                 // sent as "01A".
-                strNData2 = b.ToString("X3").PadLeft(3, '0');
+                strPosNo = nPosNo.ToString("X3").PadLeft(3, '0');
 
-                if (!Common.g_Comm.StartSend("0RP" + strNData2 + "\r\n", 48, out strAns)) //ErrorCode 39byte
+                if (!Common.g_Comm.StartSend("0RP" + strPosNo + "\r\n", 48, out strAns)) //ErrorCode 39byte
                 {
                     if (Common.g_Comm.ErrNo == -3)
                         m_pParent.DispErrContents(strAns);
@@ -175,16 +174,15 @@ namespace XA_PA4
                     return;
                 }
 
-                strAns2 = strAns;
                 // The 32 characters after the 6-character header hold 8 characters per axis. For
                 // each axis, its characters 2 to 7 are read as a hex count. Axis 0 uses characters
                 // 2 to 7 and axis 1 uses characters 10 to 15.
-                strAns = strAns2.Substring(6, 32);
+                strAns = strAns.Substring(6, 32);
 
                 int nAxisCount = 0;
                 for (int nCount = 0; nCount < m_nEnableAxisNum; nCount++)
                 {
-                    AxisPosiData_int[nCurrentPos, nCount] = System.Convert.ToInt32(strAns.Substring(nAxisCount + 2, 6), 16);
+                    AxisPosiData[nCurrentPos, nCount] = System.Convert.ToInt32(strAns.Substring(nAxisCount + 2, 6), 16);
                     nAxisCount = nAxisCount + 8;
                 }
             }
@@ -226,14 +224,14 @@ namespace XA_PA4
                             #region move
                             case Common.MoveTestStep.Move:
                                 {
-                                    int nMoveCount = (int)m_arrMovePos[m_nMoveTestPosIdx];
-                                    if (m_pParent.MoveToPosNo(nEnableAxisFlg, nMoveCount))
+                                    int nPosNo = (int)m_arrMovePos[m_nMoveTestPosIdx];
+                                    if (m_pParent.MoveToPosNo(nEnableAxisFlg, nPosNo))
                                     {
                                         nWaitTime = double.MinValue;
                                         for (int k = 0; k < m_nEnableAxisNum; k++)
                                         {
                                             //移動を開始する座標を取得
-                                            nMovePos = AxisPosiData_int[m_nMoveTestPosIdx, k];
+                                            nMovePos = AxisPosiData[m_nMoveTestPosIdx, k];
                                             nDiff = 0;
 
                                             //移動量が正の場合
@@ -280,9 +278,9 @@ namespace XA_PA4
                                 System.Threading.Thread.Sleep(20);
                                 // A false return means the axis state could not be read, and the
                                 // run is aborted.
-                                if (m_pParent.IsAxisMove(m_nEnableAxisNum, out bAxisPause))
+                                if (m_pParent.IsAxisMove(m_nEnableAxisNum, out bAxisMove))
                                 {
-                                    if (bAxisPause == false)
+                                    if (bAxisMove == false)
                                     {
                                         nCurrentPulse = CurrentPosMoveTest();
 
@@ -439,7 +437,7 @@ namespace XA_PA4
                     lblCompleteNo.Text = m_arrMovePos[m_nMoveTestNowPosIdx].ToString();
                     // At most four axes are shown, in the labels lblCurrentPos1 to lblCurrentPos4,
                     // searched through nested controls.
-                    for (int i = 0; i < 4 && i < p_nNowPulse.Length; i++)//NUMBER OF AXIS
+                    for (int i = 0; i < Common.D_MAX_AXIS_NUM && i < p_nNowPulse.Length; i++)//NUMBER OF AXIS
                     {
                         Control[] txtCurPos = this.Controls.Find("lblCurrentPos" + (i + 1).ToString(), true);
                         long lngCurrentPos = p_nNowPulse[i];
@@ -463,7 +461,7 @@ namespace XA_PA4
         public bool WaitMoveComplete(int p_nTimeout)
         {
             bool bReturn = true;
-            bool bPause = false;
+            bool bMove = false;
 
             Stopwatch SW = new Stopwatch();
 
@@ -473,9 +471,9 @@ namespace XA_PA4
 		    /* 移動完了待ち*/
             do
             {
-                if (m_pParent.IsAxisMove(m_nEnableAxisNum, out bPause))
+                if (m_pParent.IsAxisMove(m_nEnableAxisNum, out bMove))
                 {
-                    if (bPause)
+                    if (bMove)
                     {
                         if(SW.Elapsed.TotalMilliseconds > p_nTimeout)
                         {
@@ -490,7 +488,7 @@ namespace XA_PA4
                     bReturn = false;
                     break;
                 }
-            } while (bPause);
+            } while (bMove);
 
             return bReturn;
         }

@@ -700,23 +700,23 @@ namespace XA_PA4
 				}
 			}
 
-			int nHomeAxisNumber = 0;
+			int nMoveAxisFlg = 0;
 			for (int i = 0; i < m_nEnableAxisNum; i++)
 			{
 				Control[] ctnAxisID = Controls.Find("chkMoveAxis" + (i + 1), true);
 				if (((CheckBox)ctnAxisID[0]).Checked)
 				{
 					// Builds an axis bitmask: axis 1 is bit 0, e.g. axes 1 and 3 checked give 5.
-					nHomeAxisNumber = nHomeAxisNumber + (1 << i);
+					nMoveAxisFlg = nMoveAxisFlg + (1 << i);
 				}
 			}
-			if (0 < nHomeAxisNumber)
+			if (0 < nMoveAxisFlg)
 			{
 				int nPosNo = 0;
 				// If the label does not parse, position number 0 is used.
 				int.TryParse(lblPosiNo.Text, out nPosNo);
 
-				m_pParent.MoveToPosNo(nHomeAxisNumber, nPosNo);
+				m_pParent.MoveToPosNo(nMoveAxisFlg, nPosNo);
 				frmMain.ResetCompFalg = true;
 
 				//이동 체크 
@@ -935,12 +935,12 @@ namespace XA_PA4
 		public  void ChangeServo()
 		{
 			int nServoFlag = 0;
-			for (int i = 0; i < 4; i++)
+			for (int i = 0; i < Common.D_MAX_AXIS_NUM; i++)
 			{
 				Control[] ctnServoCheck = Controls.Find("chkServoOn" + (i + 1), true);
 				// Only visible boxes count, and the bit is set for each unchecked one, e.g. 2 and
 				// 4 unchecked give 10.
-				if (((CheckBox)ctnServoCheck[0]).Visible && !((CheckBox)ctnServoCheck[0]).Checked)
+				if (ctnServoCheck[0].Visible && !((CheckBox)ctnServoCheck[0]).Checked)
 				{
 					nServoFlag = nServoFlag + (1 << i);
 				}

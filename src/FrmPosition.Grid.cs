@@ -47,11 +47,11 @@ namespace XA_PA4
 								bProcess = false;										// 値じゃないのではじく
 
 							// 単位の戻しとパルスに変換
-							Common.DeviceData	m_DevData = (Common.DeviceData)Common.g_AxisDataList[e.Col-1];
+							Common.DeviceData	pDevice = (Common.DeviceData)Common.g_AxisDataList[e.Col-1];
 							// The mm entry is adjusted with the axis lead and pulses per
 							// revolution and then turned into pulses, so the range check below is
 							// done in pulses against plus or minus nDevMaxPulse, not in mm.
-							double dChgMM = Common.GetMmToUseMm( m_DevData.nDevLead, m_DevData.nDevPPR, dVal );
+							double dChgMM = Common.GetMmToUseMm( pDevice.nDevLead, pDevice.nDevPPR, dVal );
 							long lpls = Common.GetMmToPulse( (Common.DeviceData)Common.g_AxisDataList[e.Col-1], dChgMM );
 							long lMaxPls = ((Common.DeviceData)Common.g_AxisDataList[e.Col-1]).nDevMaxPulse;
 
@@ -62,7 +62,7 @@ namespace XA_PA4
 							else
 							{
 								// 値を返す mm
-								double dPls  = Common.GetPulseToMm( (Common.DeviceData)Common.g_AxisDataList[e.Col-1], lpls );
+								double dMm  = Common.GetPulseToMm( (Common.DeviceData)Common.g_AxisDataList[e.Col-1], lpls );
 								string strPlus = "";
 								if( strValue.IndexOf("+") == 0 )
 									strPlus = "+";
@@ -70,7 +70,7 @@ namespace XA_PA4
 								// pulses and back, so the cell shows the distance the axis can
 								// actually reach, with three decimals, and a leading "+" typed by
 								// the user is kept.
-								flgdData.Editor.Text = strPlus + dPls.ToString("f3");					// 入力値を返却
+								flgdData.Editor.Text = strPlus + dMm.ToString("f3");					// 入力値を返却
 							}
 						}
 						else															// Dist[pls]単位
@@ -235,21 +235,21 @@ namespace XA_PA4
                         {
 						
 						// 最大移動量与える
-						Common.DeviceData m_DevData = (Common.DeviceData)Common.g_AxisDataList[flgdData.Col-1];
+						Common.DeviceData pDevice = (Common.DeviceData)Common.g_AxisDataList[flgdData.Col-1];
 
                         // Dist単位がmmの場合とパルスの場合で呼び分かれる
                         if (Common.g_SystemInfo.nDispMmUnit == 1)
                         {
-                            strMsg = Common.GetResourceStr(50) + "0.000" + Common.GetResourceStr(51) + m_DevData.nDevMaxStroke.ToString("f3") + Common.GetResourceStr(52);
+                            strMsg = Common.GetResourceStr(50) + "0.000" + Common.GetResourceStr(51) + pDevice.nDevMaxStroke.ToString("f3") + Common.GetResourceStr(52);
                         }
                         else
                         {
-                            strMsg = Common.GetResourceStr(50) + "0" + Common.GetResourceStr(51) + m_DevData.nDevMaxPulse.ToString() + Common.GetResourceStr(53);
+                            strMsg = Common.GetResourceStr(50) + "0" + Common.GetResourceStr(51) + pDevice.nDevMaxPulse.ToString() + Common.GetResourceStr(53);
                         }
 
 						// 1mm当りのパルスを変換する
-						long ppm = Common.GetMmToPulse(m_DevData, 1);
-						double dmm = Common.GetPulseToMm(m_DevData, 1);
+						long ppm = Common.GetMmToPulse(pDevice, 1);
+						double dmm = Common.GetPulseToMm(pDevice, 1);
 
 						// intAxi is the 1-based axis number, so it matches the TypeR1 to TypeR4
 						// flags.
@@ -415,8 +415,8 @@ namespace XA_PA4
         {
             // The style names are the ones passed to SetCellStyle in DispPositionData. The red
             // variants use a bold font.
-            CellStyle test_cellStyle = flgdData.Styles.Add("SelectCell");                        // 選択状態セル
-            CellStyle test_redCellStyle = flgdData.Styles.Add("SelectRedCell");                   // 選択状態文字赤セル
+            CellStyle select_cellStyle = flgdData.Styles.Add("SelectCell");                        // 選択状態セル
+            CellStyle selectRed_cellStyle = flgdData.Styles.Add("SelectRedCell");                   // 選択状態文字赤セル
             CellStyle normal_cellStyle = flgdData.Styles.Add("NormalCell");                      // 一般状態セル
 
             CellStyle normalColor_cellStyle = flgdData.Styles.Add("NormalColorCell");             // 一般状態セル(背景色あり)
@@ -429,21 +429,21 @@ namespace XA_PA4
             CellStyle normalRedComment_cellStyle = flgdData.Styles.Add("NormalCommentRedCell");       //! < 一般状態文字赤セル(コメント)
 
             //テスト状態の色設定(背景)
-            test_redCellStyle.BackColor = test_cellStyle.BackColor = selectComment_cellStyle.BackColor = selectRedComment_cellStyle.BackColor = Color.PaleTurquoise;
+            selectRed_cellStyle.BackColor = select_cellStyle.BackColor = selectComment_cellStyle.BackColor = selectRedComment_cellStyle.BackColor = Color.PaleTurquoise;
             normal_cellStyle.BackColor = normalRed_cellStyle.BackColor = normalComment_cellStyle.BackColor = normalRedComment_cellStyle.BackColor = Color.White;
             normalColor_cellStyle.BackColor = normalRedColor_cellStyle.BackColor = Color.LightGoldenrodYellow;
 
             //テスト状態の色設定(文字)
-            test_redCellStyle.ForeColor = normalRed_cellStyle.ForeColor = normalRedColor_cellStyle.ForeColor = selectRedComment_cellStyle.ForeColor = normalRedComment_cellStyle.ForeColor = Color.Red;
-            test_cellStyle.ForeColor = selectComment_cellStyle.ForeColor = normal_cellStyle.ForeColor = normalComment_cellStyle.ForeColor = normalColor_cellStyle.ForeColor = Color.Black;
+            selectRed_cellStyle.ForeColor = normalRed_cellStyle.ForeColor = normalRedColor_cellStyle.ForeColor = selectRedComment_cellStyle.ForeColor = normalRedComment_cellStyle.ForeColor = Color.Red;
+            select_cellStyle.ForeColor = selectComment_cellStyle.ForeColor = normal_cellStyle.ForeColor = normalComment_cellStyle.ForeColor = normalColor_cellStyle.ForeColor = Color.Black;
 
             //文字サイズ設定
-            test_redCellStyle.Font = selectRedComment_cellStyle.Font = normalRed_cellStyle.Font = normalRedColor_cellStyle.Font = normalRedComment_cellStyle.Font = new System.Drawing.Font(flgdData.Font, System.Drawing.FontStyle.Bold);
-            test_cellStyle.Font = selectComment_cellStyle.Font = normal_cellStyle.Font = normalComment_cellStyle.Font = normalColor_cellStyle.Font = new System.Drawing.Font(flgdData.Font, System.Drawing.FontStyle.Regular);
+            selectRed_cellStyle.Font = selectRedComment_cellStyle.Font = normalRed_cellStyle.Font = normalRedColor_cellStyle.Font = normalRedComment_cellStyle.Font = new System.Drawing.Font(flgdData.Font, System.Drawing.FontStyle.Bold);
+            select_cellStyle.Font = selectComment_cellStyle.Font = normal_cellStyle.Font = normalComment_cellStyle.Font = normalColor_cellStyle.Font = new System.Drawing.Font(flgdData.Font, System.Drawing.FontStyle.Regular);
 
 
             // 文字位置の設定
-            test_cellStyle.TextAlign  = test_redCellStyle.TextAlign  = normal_cellStyle.TextAlign  = normalColor_cellStyle.TextAlign  = normalRed_cellStyle.TextAlign = normalRedColor_cellStyle.TextAlign = TextAlignEnum.CenterCenter;
+            select_cellStyle.TextAlign  = selectRed_cellStyle.TextAlign  = normal_cellStyle.TextAlign  = normalColor_cellStyle.TextAlign  = normalRed_cellStyle.TextAlign = normalRedColor_cellStyle.TextAlign = TextAlignEnum.CenterCenter;
             selectComment_cellStyle.TextAlign = selectRedComment_cellStyle.TextAlign = normalComment_cellStyle.TextAlign = normalRedComment_cellStyle.TextAlign = TextAlignEnum.LeftCenter;
         }
 
@@ -459,10 +459,10 @@ namespace XA_PA4
 
             // 表示と更新
 
-            flgdData.SetData(nRow, 1, Common.GetResourceStr(220) + ":" + ((Common.DeviceData)Common.g_AxisDataList[0]).strDeviceName);
-            flgdData.SetData(nRow, 2, Common.GetResourceStr(221) + ":" + ((Common.DeviceData)Common.g_AxisDataList[1]).strDeviceName);
-            flgdData.SetData(nRow, 3, Common.GetResourceStr(222) + ":" + ((Common.DeviceData)Common.g_AxisDataList[2]).strDeviceName);
-            flgdData.SetData(nRow, 4, Common.GetResourceStr(223) + ":" + ((Common.DeviceData)Common.g_AxisDataList[3]).strDeviceName);
+            flgdData.SetData(nRow, 1, Common.GetResourceStr((int)Common.E_STRING_NUM.MOTOR_X_TYPE) + ":" + ((Common.DeviceData)Common.g_AxisDataList[0]).strDeviceName);
+            flgdData.SetData(nRow, 2, Common.GetResourceStr((int)Common.E_STRING_NUM.MOTOR_Y_TYPE) + ":" + ((Common.DeviceData)Common.g_AxisDataList[1]).strDeviceName);
+            flgdData.SetData(nRow, 3, Common.GetResourceStr((int)Common.E_STRING_NUM.MOTOR_Z_TYPE) + ":" + ((Common.DeviceData)Common.g_AxisDataList[2]).strDeviceName);
+            flgdData.SetData(nRow, 4, Common.GetResourceStr((int)Common.E_STRING_NUM.MOTOR_T_TYPE) + ":" + ((Common.DeviceData)Common.g_AxisDataList[3]).strDeviceName);
 
             // 回転軸の判定
             FrmMain.TypeR1 = false;
@@ -557,7 +557,7 @@ namespace XA_PA4
 					{
 						// Each arrPosData entry holds one axis's positions, indexed by position
 						// number. Axis nCol is shown in grid column nCol + 1.
-						Common.PositionData [] pdosdata = (Common.PositionData [])m_arrPosInfo.arrPosData[nCol];
+						Common.PositionData [] pPosData = (Common.PositionData [])m_arrPosInfo.arrPosData[nCol];
 
 						// 底色設定
 						if( nCol % 2 == 0 )
@@ -566,7 +566,7 @@ namespace XA_PA4
 							flgdData.SetCellStyle( D_POS_DATA_ROW + nPosIdx, nCol + 1, "NormalColorCell" );
 
 						// 位置表示
-						switch( pdosdata[m_nStartIdx+nPosIdx].nWay )
+						switch( pPosData[m_nStartIdx+nPosIdx].nWay )
 						{
 						case 0:											// 停止位置以外は表示しない
 							flgdData.SetData( D_POS_DATA_ROW + nPosIdx, nCol + 1, "N" );
@@ -576,16 +576,16 @@ namespace XA_PA4
 
 							if( Common.g_SystemInfo.nDispMmUnit == 0 )		// パルス単位
 							{
-								strPos = pdosdata[m_nStartIdx+nPosIdx].nPulse.ToString();
+								strPos = pPosData[m_nStartIdx+nPosIdx].nPulse.ToString();
 
 							}
 							else											// mm単位
 							{
-								strPos = pdosdata[m_nStartIdx+nPosIdx].dPosition.ToString("f3");
+								strPos = pPosData[m_nStartIdx+nPosIdx].dPosition.ToString("f3");
 							}
 
 							// 移動量を表示
-							switch( pdosdata[m_nStartIdx+nPosIdx].nWay )
+							switch( pPosData[m_nStartIdx+nPosIdx].nWay )
 							{
 							case 1:
 								flgdData.SetData( D_POS_DATA_ROW + nPosIdx, nCol + 1, strPos );
@@ -698,32 +698,32 @@ namespace XA_PA4
 					int nCol = 0;
 					for( nCol = 0; nCol < m_arrPosInfo.arrPosData.Count; nCol++ )
 					{
-						Common.PositionData [] pdosdata = (Common.PositionData [])m_arrPosInfo.arrPosData[nCol];
+						Common.PositionData [] pPosData = (Common.PositionData [])m_arrPosInfo.arrPosData[nCol];
 
 						// 位置表示
 						string strPos = "";
 						if( Common.g_SystemInfo.nDispMmUnit == 0 )											// パルス単位
 						{
-							strPos = pdosdata[m_nStartIdx+nPosIdx].nPulse.ToString();
+							strPos = pPosData[m_nStartIdx+nPosIdx].nPulse.ToString();
 
 						}
 						else																				// mm単位
 						{
 							// In mm mode the stored dPosition is recomputed from nPulse and
 							// written back into the position data, not only shown.
-							pdosdata[m_nStartIdx+nPosIdx].dPosition = Common.GetPulseToMm( (Common.DeviceData)Common.g_AxisDataList[nCol], pdosdata[m_nStartIdx+nPosIdx].nPulse );
-							strPos = pdosdata[m_nStartIdx+nPosIdx].dPosition.ToString("f3");
+							pPosData[m_nStartIdx+nPosIdx].dPosition = Common.GetPulseToMm( (Common.DeviceData)Common.g_AxisDataList[nCol], pPosData[m_nStartIdx+nPosIdx].nPulse );
+							strPos = pPosData[m_nStartIdx+nPosIdx].dPosition.ToString("f3");
 						}
 
 						// 位置表示
-						switch( pdosdata[m_nStartIdx+nPosIdx].nWay )
+						switch( pPosData[m_nStartIdx+nPosIdx].nWay )
 						{
 						case 0:											// 停止位置以外は表示しない
 							flgdData.SetData( D_POS_DATA_ROW + nPosIdx, nCol + 1, "N" );
 							break;
 						default:
 							// 移動量を設定
-							switch( pdosdata[m_nStartIdx+nPosIdx].nWay )
+							switch( pPosData[m_nStartIdx+nPosIdx].nWay )
 							{
 							case 1:
 								flgdData.SetData( D_POS_DATA_ROW + nPosIdx, nCol + 1, strPos );

@@ -178,12 +178,12 @@ namespace XA_PA4
             }
 
             // ﾃﾞﾊﾞｲｽが実行中タスク確認
-            int nMstEnd = 0;
+            int nTask = 0;
             // A nonzero count means a task is running on the device, and moves are refused. If the
             // count cannot be read, the method returns without a message.
-            if (m_pParent.ReadExecTaskNum(out nMstEnd))
+            if (m_pParent.ReadExecTaskNum(out nTask))
             {
-                if (nMstEnd != 0)
+                if (nTask != 0)
                 {
                     string strMsg = Common.GetResourceStr(451) + "\r\n\r\n" +
                                     Common.GetResourceStr(452);
@@ -203,14 +203,14 @@ namespace XA_PA4
 
             if (m_pParent.WriteJogAcc(Common.g_SystemInfo.nJogAcc) == false)
             {
-                m_pParent.ChangeMode(Common.JogMode.Disable, Common.IoMode.Normal, 4);
+                m_pParent.ChangeMode(Common.JogMode.Disable, Common.IoMode.Normal, Common.D_MAX_AXIS_NUM);
                 return;
             }
 
             if (m_pParent.WriteMoveVelAcc(Common.g_SystemInfo.nMoveVel,
                                     Common.g_SystemInfo.nMoveAcc) == false)
             {
-                m_pParent.ChangeMode(Common.JogMode.Disable, Common.IoMode.Normal, 4);
+                m_pParent.ChangeMode(Common.JogMode.Disable, Common.IoMode.Normal, Common.D_MAX_AXIS_NUM);
                 return;
             }
 
@@ -219,7 +219,7 @@ namespace XA_PA4
             // 原点復帰完了状態を確認する
             if (m_pParent.CheckOrgComp(m_nEnableAxisNum, out bOrgComp) == false)
             {
-                m_pParent.ChangeMode(Common.JogMode.Disable, Common.IoMode.Normal, 4);
+                m_pParent.ChangeMode(Common.JogMode.Disable, Common.IoMode.Normal, Common.D_MAX_AXIS_NUM);
                 return;
             }
 
@@ -237,13 +237,13 @@ namespace XA_PA4
                 {
                     if (m_pParent.MoveToHomeProc(m_nEnableAxisNum) == false)
                     {
-                        m_pParent.ChangeMode(Common.JogMode.Disable, Common.IoMode.Normal, 4);
+                        m_pParent.ChangeMode(Common.JogMode.Disable, Common.IoMode.Normal, Common.D_MAX_AXIS_NUM);
                         return;
                     }
                 }
                 else
                 {
-                    m_pParent.ChangeMode(Common.JogMode.Disable, Common.IoMode.Normal, 4);
+                    m_pParent.ChangeMode(Common.JogMode.Disable, Common.IoMode.Normal, Common.D_MAX_AXIS_NUM);
                     return;
                 }
 
@@ -271,7 +271,7 @@ namespace XA_PA4
             if (bOk == false)
             {
                 MessageBox.Show(Common.GetResourceStr(3231), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                m_pParent.ChangeMode(Common.JogMode.Disable, Common.IoMode.Normal, 4);
+                m_pParent.ChangeMode(Common.JogMode.Disable, Common.IoMode.Normal, Common.D_MAX_AXIS_NUM);
                 return;
             }
 
@@ -370,7 +370,7 @@ namespace XA_PA4
                 }
             }
 
-            m_pParent.ChangeMode(Common.JogMode.Disable, Common.IoMode.Normal, 4);
+            m_pParent.ChangeMode(Common.JogMode.Disable, Common.IoMode.Normal, Common.D_MAX_AXIS_NUM);
 
             this.frmOperation.Enabled = true;
             this.btnPosRev.Enabled = true;
@@ -384,11 +384,11 @@ namespace XA_PA4
         /// <param name="e">イベント</param>
         private void cmdHome_Click(object sender, EventArgs e)
         {
-            int nMstEnd = 0;
+            int nTask = 0;
             // ﾃﾞﾊﾞｲｽが実行中タスク確認
-            if (m_pParent.ReadExecTaskNum(out nMstEnd))
+            if (m_pParent.ReadExecTaskNum(out nTask))
             {
-                if (nMstEnd != 0)
+                if (nTask != 0)
                 {
                     string strMsg = Common.GetResourceStr(451) + "\r\n\r\n" +
                                     Common.GetResourceStr(452);
@@ -421,12 +421,12 @@ namespace XA_PA4
         {
             int nWaitTime = 0;
             bool bThFlg = false;
-            int nMstEnd = 0;
+            int nTask = 0;
 
             // ﾃﾞﾊﾞｲｽが実行中タスク確認
-            if (m_pParent.ReadExecTaskNum(out nMstEnd))
+            if (m_pParent.ReadExecTaskNum(out nTask))
             {
-                if (nMstEnd != 0)
+                if (nTask != 0)
                 {
                     string strMsg = Common.GetResourceStr(451) + "\r\n\r\n" +
                                     Common.GetResourceStr(452);
@@ -758,12 +758,12 @@ namespace XA_PA4
         {
             int nWaitTime = 0;
             bool bThFlg = false;
-            int nMstEnd = 0;
+            int nTask = 0;
 
             // ﾃﾞﾊﾞｲｽが実行中タスク確認
-            if (m_pParent.ReadExecTaskNum(out nMstEnd))
+            if (m_pParent.ReadExecTaskNum(out nTask))
             {
-                if (nMstEnd != 0)
+                if (nTask != 0)
                 {
                     string strMsg = Common.GetResourceStr(451) + "\r\n\r\n" +
                                     Common.GetResourceStr(452);
@@ -896,7 +896,7 @@ namespace XA_PA4
                         // 単位mmの場合はパルスに変換する
                         double dPos = 0;
                         double.TryParse(pFrm.txtReadyPos.Text, out dPos);
-                        Common.g_SystemInfo.nZWaitPos = Common.GetMmToPulse((Common.DeviceData)Common.g_AxisDataList[2],
+                        Common.g_SystemInfo.nZWaitPos = Common.GetMmToPulse((Common.DeviceData)Common.g_AxisDataList[(int)Common.E_AXIS_NUM.eZ],
                                                 dPos);
                     }
                     else
