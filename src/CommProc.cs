@@ -198,9 +198,9 @@ namespace XA_PA4
             out string p_strRecive)
         {       
             bool blReturn = true;
-            // This counter spans all three attempts, so the resends allowed by Common.D_NUM are
-            // shared by them, not granted per attempt.
-            int nRetryConut = 0;
+            // This counter spans all three attempts, so the resends allowed by
+            // Common.D_COMM_RESEND_NUM are shared by them, not granted per attempt.
+            int nResendCount = 0;
 
             p_strRecive = "";
 
@@ -254,19 +254,19 @@ namespace XA_PA4
 
                             // 一定時間経過しても返信が来ない場合は
                             if (string.IsNullOrEmpty(p_strRecive) == true &&
-                                SW.ElapsedMilliseconds > Common.D_COMM_FIRST_TIME_OUT_once &&
-                                nRetryConut < Common.D_NUM)
+                                SW.ElapsedMilliseconds > Common.D_COMM_FIRST_TIME_OUT &&
+                                nResendCount < Common.D_COMM_RESEND_NUM)
                             {
                                 m_Comm.Write(p_strSend);
 
                                 SW.Reset();
                                 SW.Start();
-                                nRetryConut++;
+                                nResendCount++;
                             }
 
                             // タイムアウト時間経過しても返信が来ない場合は
                             if (SW.ElapsedMilliseconds > m_Comm.ReadTimeout &&
-                                (nRetryConut >= Common.D_NUM || string.IsNullOrEmpty(p_strRecive) == false))
+                                (nResendCount >= Common.D_COMM_RESEND_NUM || string.IsNullOrEmpty(p_strRecive) == false))
                             {
                                 throw new TimeoutException();
                             }

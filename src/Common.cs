@@ -51,8 +51,8 @@ public static class Common
     public const int D_COMM_TIME_OUT_SHORT = 1000;      // ms
     public const int D_COMM_BUFF_SIZE = 8192;           // 最大応答（プログラム一括読出し）より大きく
     public const int D_COMM_DELAY = 20;                 // ms
-    public const int D_COMM_FIRST_TIME_OUT_once = 500;  // 無応答で再送するまでの時間 ms
-    public const int D_NUM = 1;                         // 無応答時の再送回数
+    public const int D_COMM_FIRST_TIME_OUT = 500;       // 無応答で再送するまでの時間 ms
+    public const int D_COMM_RESEND_NUM = 1;             // 無応答時の再送回数
     public const int D_CMD_SEND_RPTCNT = 3;             // *Rpt 系の送信回数
 
     // .xad ファイルに書く固定値（読込み時は使わない）
