@@ -7,9 +7,6 @@ using System.IO.Ports;
 using System.Windows.Forms;
 using XA_PA4;
 
-// Common stands in the global namespace: the alias in FrmMain.9.cs (outside namespace XA_PA4)
-// resolves Common.CommandData.Command from there.
-
 /// <summary>
 /// 共通定義（定数・共有データ・文字列リソース・単位変換）
 /// </summary>
@@ -600,7 +597,6 @@ public static class Common
     /// </summary>
     public class CommandData
     {
-        public enum Command { }
         public int nCmdIdx = -1;        // g_CommandList の添字（-1：無し）
         public string strCmd = "";
         public string strOperation1 = "";

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using _Command = Common.CommandData.Command;
 using System.IO;
 
 namespace XA_PA4 {
