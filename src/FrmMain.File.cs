@@ -79,7 +79,7 @@ namespace XA_PA4
 					int nPosNum = (int)(frmPos.numEnd.Value - frmPos.numStart.Value + 1);
 
 					ArrayList arrRslt = new ArrayList();
-					if (CheckPos(nStartIdx, (int)nPosNum, Common.g_PosInfo, Common.g_SystemInfo.nAxisNum, arrRslt))
+					if (CheckPos(nStartIdx, nPosNum, Common.g_PosInfo, Common.g_SystemInfo.nAxisNum, arrRslt))
 					{
 						bool bMove = false;
 						if (IsAxisMove(Common.g_SystemInfo.nAxisNum, out bMove))
@@ -96,13 +96,13 @@ namespace XA_PA4
 								}
 
 								//RAM書込み
-								if (WritePosData(nStartIdx, (int)nPosNum, Common.g_PosInfo, Common.g_AxisDataList))
+								if (WritePosData(nStartIdx, nPosNum, Common.g_PosInfo, Common.g_AxisDataList))
 								{
 									lblProgress.Text = Common.GetResourceStr(90) + Common.GetResourceStr(91);
 									DispProgress(true, ProgressBarStyle.Marquee);
 
 									//EEPROM書込み
-									bool bWriteEep = WriteEEPROM(nStartIdx, (int)nPosNum);
+									bool bWriteEep = WriteEEPROM(nStartIdx, nPosNum);
 
 									// The marquee progress display stays up only while the EEPROM
 									// write is running.

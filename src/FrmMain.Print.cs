@@ -99,7 +99,7 @@ namespace XA_PA4 {
                                   nShiftLine);
 
             nShiftLine += (long)p_Graphics.MeasureString(strPrint, fonTitleNormal).Height;
-            nShiftLine += (long)10;
+            nShiftLine += 10;
 
             //**********************************
             //横線描画
@@ -166,7 +166,7 @@ namespace XA_PA4 {
             nShiftLine += (long)5;
             p_Graphics.DrawLine(Pens.Black, new Point(p_rtPrint.Left,  (int)nShiftLine),
                                             new Point(p_rtPrint.Right, (int)nShiftLine));
-            nShiftLine += (long)10;
+            nShiftLine += 10;
             //ページの固定情報表示部
             p_Graphics.DrawLine(Pens.Black, new Point(p_rtPrint.Left, p_rtPrint.Bottom),
                                             new Point(p_rtPrint.Right, p_rtPrint.Bottom));
@@ -206,7 +206,7 @@ namespace XA_PA4 {
             //フォント設定
             Font fonNormalNormal    = new Font("MS UI Gothic", 10);
 
-            long nLineSpace = (long)p_nLineHeight;
+            long nLineSpace = p_nLineHeight;
             int i = p_nPrgIdx;
             // The end index is inclusive. The loop returns the first index not printed:
             // p_nEndPrgIdx + 1 when everything fit, or p_nPrgIdx when start is past end.
