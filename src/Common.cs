@@ -432,7 +432,7 @@ public static class Common
     public class SystemInfo
     {
         public int nPort = 1;           // COMポート番号
-        public int nAxisNum = 4;        // 使用軸数（1～4）
+        public int nAxisNum = D_MAX_AXIS_NUM; // 使用軸数（1～4）
         public int nLanguage = 0;       // 0：日本語／1：英語
         public int nDispMmUnit = 0;     // 0：パルス表示／1：mm表示
         public int nCalcMethod = 0;     // 0：切り捨て／1：切り上げ
@@ -450,7 +450,7 @@ public static class Common
         {
             Dictionary<string, string> dicValue = ReadIniSection(D_SECTION);
             nPort = (int)GetIniLong(dicValue, "Port", 1, 0, int.MaxValue);
-            nAxisNum = (int)GetIniLong(dicValue, "AxisNum", 4, 1, D_MAX_AXIS_NUM);
+            nAxisNum = (int)GetIniLong(dicValue, "AxisNum", D_MAX_AXIS_NUM, 1, D_MAX_AXIS_NUM);
             nLanguage = (int)GetIniLong(dicValue, "Language", 0, 0, 1);
             nDispMmUnit = (int)GetIniLong(dicValue, "DispMmUnit", 0, 0, 1);
             nCalcMethod = (int)GetIniLong(dicValue, "CalcMethod", 0, 0, 1);

@@ -83,7 +83,7 @@ namespace XA_PA4
                     {
                         //=== Axis 1 ~ 4 =================================
                         strSndData += i.ToString();
-                        for (Int32 j = 0; j < 4; j++)
+                        for (Int32 j = 0; j < Common.D_MAX_AXIS_NUM; j++)
                         {
                             // Slots for axes that are not enabled still have to be filled so that
                             // the frame length stays fixed. They carry a home sequence of 01.
@@ -98,7 +98,7 @@ namespace XA_PA4
                             }
                         }
 
-                        for (Int32 j = 0; j < 4; j++)
+                        for (Int32 j = 0; j < Common.D_MAX_AXIS_NUM; j++)
                         {
                             if (j < p_nEnableAxisNum)
                             {
@@ -435,7 +435,7 @@ namespace XA_PA4
                     {
                         // A read clears the comment, because the reply carries no comment text.
                         p_PosInfo.strComment[i] = "";
-                        for (int j = 0; j < 4; j++)
+                        for (int j = 0; j < Common.D_MAX_AXIS_NUM; j++)
                         {
                             Common.PositionData[] arrPosData = (Common.PositionData[])p_PosInfo.arrPosData[j];
                             Common.DeviceData AxisData = (Common.DeviceData)p_arrAxisData[j];
@@ -506,7 +506,7 @@ namespace XA_PA4
                     // ReadPosData parses. The X formats are minimum widths, so a pulse above
                     // 0xFFFFFF would lengthen the frame.
                     strData = (i + 1).ToString("X3");
-                    for (Int32 j = 0; j < 4; j++)
+                    for (Int32 j = 0; j < Common.D_MAX_AXIS_NUM; j++)
                     {
                         Common.PositionData[] arrPosData = (Common.PositionData[])p_PosInfo.arrPosData[j];
                         strData += arrPosData[i].nWay.ToString("X2") + arrPosData[i].nPulse.ToString("X6");

@@ -739,7 +739,7 @@ namespace XA_PA4
                 // The command data is the IoMode value followed by one digit for each of four
                 // axes, and axes from p_nAxisNum upward are sent as "0". For example, with IoMode
                 // value 1, two axes and JogMode value v, the command is "0CM1vv00\r\n".
-                for (int i = 0; i < 4; i++)
+                for (int i = 0; i < Common.D_MAX_AXIS_NUM; i++)
                 {
                     if (i < p_nAxisNum)
                     {
@@ -833,7 +833,7 @@ namespace XA_PA4
                     }
                 }
                 string strTempData = "";   // 送信データ作成
-                for (int i = 0; i < 4; i++)
+                for (int i = 0; i < Common.D_MAX_AXIS_NUM; i++)
                 {
                     // p_nAxis is a bit mask, and bit i sets axis digit i to "2". Only bits 0 to 3
                     // are read; for example, p_nAxis 5 gives "2020" and "0CM02020\r\n". When

@@ -691,7 +691,7 @@ namespace XA_PA4
                     int.TryParse(strAxisEnableValue, System.Globalization.NumberStyles.HexNumber, null, out nAxisEnableValue);
                     // Counts set bits among the low four bits only, so gaps still count. "0F"
                     // gives 4, "05" gives 2, and bits above 3 are ignored.
-                    for (int i = 0; i < 4; i++)
+                    for (int i = 0; i < Common.D_MAX_AXIS_NUM; i++)
                     {
                         if ((nAxisEnableValue & (1 << i)) > 0)
                         {
@@ -831,7 +831,7 @@ namespace XA_PA4
                 p_arrDevice.Clear();
                 // Four entries are always created so the per-axis code can index 0..3 whatever
                 // p_nAxisNum is. Values from a previous call are discarded.
-                for (int i = 0; i < 4; i++)
+                for (int i = 0; i < Common.D_MAX_AXIS_NUM; i++)
                 {
                     p_arrDevice.Add(new Common.DeviceData(i));
                 }
@@ -1193,7 +1193,7 @@ namespace XA_PA4
                 // 初期化処理
                 p_Param.arrDetail.Clear();
                 //二軸目にもアクセスするため、Axis2,3,4分もインスタンスを作成しておく。
-                for (int i = 0; i < 4; i++)
+                for (int i = 0; i < Common.D_MAX_AXIS_NUM; i++)
                 {
                     // Four entries are always created, whatever p_nEnableAxisNum is, because the
                     // register 1 branch fills all four and the mask branch indexes them directly.
@@ -1332,7 +1332,7 @@ namespace XA_PA4
                         }
                         else if (LoopCt == 1)
                         {
-                            for (int ix = 0; ix < 4; ix++)
+                            for (int ix = 0; ix < Common.D_MAX_AXIS_NUM; ix++)
                             {
                                 Common.DetailParam typDtl = (Common.DetailParam)p_Param.arrDetail[ix];
 

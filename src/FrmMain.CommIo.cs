@@ -972,7 +972,7 @@ namespace XA_PA4
                 string strDirSpd = "";
                 // Each axis slot 0..3 gets one decimal digit: the direction value at p_nAxisIdx
                 // and "0" elsewhere. An index outside 0..3 leaves all four slots "0".
-                for (int i = 0; i < 4; i++)
+                for (int i = 0; i < Common.D_MAX_AXIS_NUM; i++)
                 {
                     if (i == p_nAxisIdx)
                     {
@@ -1054,7 +1054,7 @@ namespace XA_PA4
                 strVelPDec += 20.ToString("X3");
                 strVelPDec += 3.ToString("X2");
 
-                for (int i = 0; i < 4; i++)
+                for (int i = 0; i < Common.D_MAX_AXIS_NUM; i++)
                 {
                     if (i == p_nAxisIdx)
                     {
@@ -1141,7 +1141,7 @@ namespace XA_PA4
                 strVelPDec += 20.ToString("X3");
                 strVelPDec += 3.ToString("X2");
 
-                for (int i = 0; i < 4; i++)
+                for (int i = 0; i < Common.D_MAX_AXIS_NUM; i++)
                 {
                     if (i == p_nAxisIdx)
                     {

@@ -54,7 +54,7 @@ namespace XA_PA4
 							if( CheckPos(nStart, nEnd, Common.g_PosInfo, Common.g_SystemInfo.nAxisNum, arrRelt) == true )
 							{
 								// データＯＫ時
-								for ( int i = 0; i < 4; i++ )
+								for ( int i = 0; i < Common.D_MAX_AXIS_NUM; i++ )
 								{
 									// Builds four tables of D_POS_MAX entries each. Every index
 									// the read may fill then already holds a PositionData.
@@ -859,7 +859,7 @@ namespace XA_PA4
 
 							// Always walks four slots. Slots past the device count are reset to
 							// fresh DeviceData, so no older device stays behind.
-							for(int nLoopCnt = 0; nLoopCnt < 4; nLoopCnt++)
+							for(int nLoopCnt = 0; nLoopCnt < Common.D_MAX_AXIS_NUM; nLoopCnt++)
 							{
 								if( nLoopCnt < arrDevices.Count )
 								{

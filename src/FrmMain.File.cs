@@ -110,7 +110,7 @@ namespace XA_PA4
 
 									if (bWriteEep)
 									{
-										p_frmPosition.ChangeToNormalStyle(nStartIdx, (int)nPosNum);
+										p_frmPosition.ChangeToNormalStyle(nStartIdx, nPosNum);
 										p_frmPosition.ConnectCtrl = true;
 										p_frmPosition.DataEdit = false;
 										functionReturnValue = true;
@@ -181,7 +181,7 @@ namespace XA_PA4
 				bool bErr = false;
 
 				// At most four axes are checked, even if more are enabled.
-				for (int j = 0 ; j < p_nEnableAxisNum && j < 4 ; j++)
+				for (int j = 0 ; j < p_nEnableAxisNum && j < Common.D_MAX_AXIS_NUM ; j++)
 				{
 					Common.PositionData[] arrPos = (Common.PositionData[])p_PosInfo.arrPosData[j];
 					Int64 nMaxPulse = ((Common.DeviceData)Common.g_AxisDataList[j]).nDevMaxPulse;
@@ -278,7 +278,7 @@ namespace XA_PA4
 				Common.PosErrorData stError = new Common.PosErrorData();
 				bool bErr = false;
 
-				for (int j = 0 ; j < p_nEnableAxisNum && j < 4 ; j++)
+				for (int j = 0 ; j < p_nEnableAxisNum && j < Common.D_MAX_AXIS_NUM ; j++)
 				{
 					Common.PositionData[] arrPosSrc = (Common.PositionData[])p_PosInfoSrc.arrPosData[j];
 					Common.PositionData[] arrPosDes = (Common.PositionData[])p_PosInfoDes.arrPosData[j];
@@ -674,7 +674,7 @@ namespace XA_PA4
 							// If every device name is blank, four axes are assumed.
 							if (Common.g_SystemInfo.nAxisNum == 0)
 							{
-								Common.g_SystemInfo.nAxisNum = 4;
+								Common.g_SystemInfo.nAxisNum = Common.D_MAX_AXIS_NUM;
 							}
 
 							break;

@@ -147,7 +147,7 @@ namespace XA_PA4
 			Common.g_SystemInfo.WriteIni();
 
 			//Axisデータ保存
-			for(int i=0; i<4; i++)
+			for(int i=0; i<Common.D_MAX_AXIS_NUM; i++)
 			{
 				// Only the first four axis entries are written back, so the list must hold at
 				// least four.
@@ -297,7 +297,7 @@ namespace XA_PA4
 									// All four slots are filled, and slots past the read axes get
 									// a default DeviceData, so g_AxisDataList must already hold at
 									// least four entries.
-									for(int i=0; i<4; i++)
+									for(int i=0; i<Common.D_MAX_AXIS_NUM; i++)
 									{
 										if(i < arrAxis.Count)
 										{
