@@ -852,7 +852,7 @@ namespace XA_PA4
                             {
                                 // The controller truncates ACC to a tenth, so the value is scaled
                                 // back by 10, but only within 10 to 4000000. WritePrgData writes
-                                // ACC through GetOperationLong2 to match.
+                                // ACC through GetAccOperationLong to match.
                                 nBuff *= 10;
                             }
                             // A value the command's format does not allow is stored as an empty
@@ -1018,7 +1018,7 @@ namespace XA_PA4
                     }
                     else
                     {
-                        strSndData += GetOperationLong2(CmdData.strOperation1).ToString("X6");
+                        strSndData += GetAccOperationLong(CmdData.strOperation1).ToString("X6");
                     }
                     strSndData += GetOperationLong(CmdData.strOperation2).ToString("X6");
                     strSndData += GetConditionLong(CmdData.strCondition).ToString("X3");

@@ -218,7 +218,7 @@ namespace XA_PA4
 		/// 加減速度(ACC)の文字列 → コード
 		/// コントローラは1/10の値を持つ(読込み時に10倍して戻す)
 		/// </summary>
-		public long GetOperationLong2(string p_strValue)
+		public long GetAccOperationLong(string p_strValue)
 		{
 			return GetOperationLong(p_strValue) / 10;
 		}
@@ -289,7 +289,7 @@ namespace XA_PA4
 			Common.CommandData CmdData = (Common.CommandData)p_arrCmdList[p_nIdx];
 			return new long[] {
 				GetCommandIdx(CmdData.strCmd) + 1,
-				(CmdData.strCmd == "ACC") ? GetOperationLong2(CmdData.strOperation1) : GetOperationLong(CmdData.strOperation1),
+				(CmdData.strCmd == "ACC") ? GetAccOperationLong(CmdData.strOperation1) : GetOperationLong(CmdData.strOperation1),
 				GetOperationLong(CmdData.strOperation2),
 				GetConditionLong(CmdData.strCondition),
 				GetResultLong(CmdData.strResult) };
