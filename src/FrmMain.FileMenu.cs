@@ -78,8 +78,7 @@ namespace XA_PA4
 			//デバイスリスト作成
 			if(!this.CreateDeviceList(Common.g_arrDeviceList))
 			{
-				string strMsg = "";
-				strMsg = Common.GetResourceStr(15) + "\r\n";
+				string strMsg = Common.GetResourceStr(15) + "\r\n";
 				strMsg += Common.GetResourceStr(16);
 
 				MessageBox.Show(strMsg, Application.ProductName);
@@ -111,8 +110,7 @@ namespace XA_PA4
 			//エラーコードリスト作成
 			if(!this.GetErrList(Common.g_ErrorList))
 			{
-				string strMsg = "";
-				strMsg = Common.GetResourceStr(30) + "\r\n";
+				string strMsg = Common.GetResourceStr(30) + "\r\n";
 				strMsg += Common.GetResourceStr(31);
 
 				MessageBox.Show(strMsg, Application.ProductName);
@@ -1008,8 +1006,7 @@ namespace XA_PA4
 
 					if(nLang != Common.g_SystemInfo.nLanguage)
 					{
-						string strMsg = "";
-						strMsg = Common.GetResourceStr(420) + "\r\n";
+						string strMsg = Common.GetResourceStr(420) + "\r\n";
 						strMsg += Common.GetResourceStr(421);
 						MessageBox.Show(strMsg, Application.ProductName);
 					}
