@@ -43,15 +43,15 @@ namespace XA_PA4
 						{
 							// コントローラからポジションデータ読み取り
 							Common.PositionInfo CtPositionInfo = new Common.PositionInfo();
-							// nStart becomes zero-based and nEnd becomes a count, not an end
-							// index. Selecting 3 to 7 gives nStart 2 and nEnd 5.
+							// nStart becomes zero-based and nNum becomes a count, not an end
+							// index. Selecting 3 to 7 gives nStart 2 and nNum 5.
 							int nStart = (int)(frmSelNo.numStart.Value) - 1;
-							int nEnd = (int)(frmSelNo.numEnd.Value - frmSelNo.numStart.Value) + 1;
+							int nNum = (int)(frmSelNo.numEnd.Value - frmSelNo.numStart.Value) + 1;
 							ArrayList arrRelt = new ArrayList();
 							string strMsg2;
 
 							// データチェック
-							if( CheckPos(nStart, nEnd, Common.g_PosInfo, Common.g_SystemInfo.nAxisNum, arrRelt) == true )
+							if( CheckPos(nStart, nNum, Common.g_PosInfo, Common.g_SystemInfo.nAxisNum, arrRelt) == true )
 							{
 								// データＯＫ時
 								for ( int i = 0; i < Common.D_MAX_AXIS_NUM; i++ )
@@ -66,12 +66,12 @@ namespace XA_PA4
 									CtPositionInfo.arrPosData.Add( arrTmpPos );
 								}
 
-								if(ReadPosData(nStart,nEnd,CtPositionInfo,Common.g_AxisDataList)==true)
+								if(ReadPosData(nStart,nNum,CtPositionInfo,Common.g_AxisDataList)==true)
 								{ 
 									ArrayList arrRslt = new ArrayList();
 
 									// データ照合
-									if( CollationPos(nStart, nEnd, Common.g_PosInfo, CtPositionInfo, 
+									if( CollationPos(nStart, nNum, Common.g_PosInfo, CtPositionInfo, 
 										Common.g_SystemInfo.nAxisNum, arrRslt) == false )
 									{
 										// 照合エラーの時
@@ -1279,13 +1279,13 @@ namespace XA_PA4
 					{
 						// コントローラからポジションデータ読み取り
 						int nStart = 0;
-						int nEnd = 0;
+						int nNum = 0;
 
 						if(Dlg.rdoAllData.Checked == true)
 						{
 							// 全データ
 							nStart = 0;
-							nEnd = Common.D_POS_MAX;
+							nNum = Common.D_POS_MAX;
 						}
 						else
 						{
@@ -1293,17 +1293,17 @@ namespace XA_PA4
 							nStart = (int)(Dlg.numStart.Value) - 1;
 							// Same conversion as the verify dialog: 3 to 7 becomes nStart 2 and a
 							// count of 5. For all data, the count is D_POS_MAX from index 0.
-							nEnd = (int)(Dlg.numEnd.Value - Dlg.numStart.Value) + 1;
+							nNum = (int)(Dlg.numEnd.Value - Dlg.numStart.Value) + 1;
 						}
 
-						if(ReadPosData(nStart,nEnd,Common.g_PosInfo,Common.g_AxisDataList)==true)
+						if(ReadPosData(nStart,nNum,Common.g_PosInfo,Common.g_AxisDataList)==true)
 						{
 							frmPos.FilePath = Common.GetResourceStr(374);
 							frmPos.ConnectCtrl = true;
 	
 							frmPos.StartIdx = nStart;
 							// PosNum holds the count, not an end index.
-							frmPos.PosNum = nEnd;
+							frmPos.PosNum = nNum;
 							frmPos.MdiParent = this;
 							frmPos.PosInfo = Common.g_PosInfo;
 							frmPos.Show();
