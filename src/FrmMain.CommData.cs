@@ -370,7 +370,7 @@ namespace XA_PA4
         {
             bool rRet = false;
 
-            ProgressSetting(Common.GetResourceStr(368), 0, p_nPositionNum);
+            ProgressSetting(Common.GetResourceStr((int)Common.D_RESID.MSG_WAIT_COMM), 0, p_nPositionNum);
             DispProgress(true);
             // Narrows the progress label to make room for the Cancel button. The width is restored
             // before returning.
@@ -412,7 +412,7 @@ namespace XA_PA4
                         if (Common.g_Comm.ErrNo == -3)
                         {
                             DispErrContents(strRcvData);
-                            lblStatus.Text = Common.GetResourceStr(415);
+                            lblStatus.Text = Common.GetResourceStr(Resource.D_STR_NO_415);
                         }
                         else if (Common.g_Comm.ErrNo == -4)
                         {
@@ -518,7 +518,7 @@ namespace XA_PA4
                         if (Common.g_Comm.ErrNo == -3)
                         {
                             DispErrContents(strRcvData);
-                            lblStatus.Text = Common.GetResourceStr(415);
+                            lblStatus.Text = Common.GetResourceStr(Resource.D_STR_NO_415);
                         }
                         else if (Common.g_Comm.ErrNo == -4)
                         {
@@ -627,7 +627,7 @@ namespace XA_PA4
                     if (Common.g_Comm.ErrNo == -3)
                     {
                         DispErrContents(strRcvData);
-                        lblStatus.Text = Common.GetResourceStr(415);
+                        lblStatus.Text = Common.GetResourceStr(Resource.D_STR_NO_415);
                     }
                     else if (Common.g_Comm.ErrNo == -4)
                     {
@@ -689,7 +689,7 @@ namespace XA_PA4
                     if (Common.g_Comm.ErrNo == -3)
                     {
                         DispErrContents(strRcvData);
-                        lblStatus.Text = Common.GetResourceStr(415);
+                        lblStatus.Text = Common.GetResourceStr(Resource.D_STR_NO_415);
                     }
                     else if (Common.g_Comm.ErrNo == -4)
                     {
@@ -743,7 +743,7 @@ namespace XA_PA4
         {
             bool rRet = true;
 
-            ProgressSetting(Common.GetResourceStr(368), 0, p_nStepNum);
+            ProgressSetting(Common.GetResourceStr((int)Common.D_RESID.MSG_WAIT_COMM), 0, p_nStepNum);
             DispProgress(true);
 
             for (Int32 i = 0; i < p_nStepNum; i++)
@@ -773,7 +773,7 @@ namespace XA_PA4
         {
             bool rRet = false;
 
-            lblProgress.Text = Common.GetResourceStr(368);
+            lblProgress.Text = Common.GetResourceStr((int)Common.D_RESID.MSG_WAIT_COMM);
             DispProgress(true, ProgressBarStyle.Marquee);
 
             lock (Common.g_Comm)
@@ -810,7 +810,7 @@ namespace XA_PA4
                     if (Common.g_Comm.ErrNo == -3)
                     {
                         DispErrContents(strData);
-                        lblStatus.Text = Common.GetResourceStr(415);
+                        lblStatus.Text = Common.GetResourceStr(Resource.D_STR_NO_415);
                     }
                     else if (Common.g_Comm.ErrNo == -4)
                     {
@@ -954,7 +954,7 @@ namespace XA_PA4
                     if (Common.g_Comm.ErrNo == -3)
                     {
                         DispErrContents(strRcvData);
-                        lblStatus.Text = Common.GetResourceStr(415);
+                        lblStatus.Text = Common.GetResourceStr(Resource.D_STR_NO_415);
                     }
                     else if (Common.g_Comm.ErrNo == -4)
                     {
@@ -1039,7 +1039,7 @@ namespace XA_PA4
                     if (Common.g_Comm.ErrNo == -3)
                     {
                         DispErrContents(strData);
-                        lblStatus.Text = Common.GetResourceStr(415);
+                        lblStatus.Text = Common.GetResourceStr(Resource.D_STR_NO_415);
                     }
                     else if (Common.g_Comm.ErrNo == -4)
                     {
@@ -1100,7 +1100,7 @@ namespace XA_PA4
                     if (Common.g_Comm.ErrNo == -3)
                     {
                         DispErrContents(strData);
-                        lblStatus.Text = Common.GetResourceStr(415);
+                        lblStatus.Text = Common.GetResourceStr(Resource.D_STR_NO_415);
                     }
                     else if (Common.g_Comm.ErrNo == -4)
                     {
@@ -1134,7 +1134,7 @@ namespace XA_PA4
         {
             bool rRet = false;
 
-            lblProgress.Text = Common.GetResourceStr(90) + Common.GetResourceStr(91);
+            lblProgress.Text = Common.GetResourceStr(Resource.D_STR_NO_90) + Common.GetResourceStr(Resource.D_STR_NO_91);
             DispProgress(true, ProgressBarStyle.Marquee);
 
             lock (Common.g_Comm)
@@ -1158,7 +1158,7 @@ namespace XA_PA4
                     if (Common.g_Comm.ErrNo == -3)
                     {
                         DispErrContents(strData);
-                        lblStatus.Text = Common.GetResourceStr(415);
+                        lblStatus.Text = Common.GetResourceStr(Resource.D_STR_NO_415);
                     }
                     else if (Common.g_Comm.ErrNo == -4)
                     {

@@ -783,7 +783,7 @@ namespace XA_PA4
                         DispErrContents(strRcvData);
                         // For a controller error, the status bar also shows resource text 415
                         // after the error text.
-                        lblStatus.Text = Common.GetResourceStr(415);
+                        lblStatus.Text = Common.GetResourceStr(Resource.D_STR_NO_415);
                     }
                     else if (Common.g_Comm.ErrNo == -4)
                     {
@@ -860,7 +860,7 @@ namespace XA_PA4
                     {
                         // エラー文字列表示
                         DispErrContents(strRcvData);
-                        lblStatus.Text = Common.GetResourceStr(415);
+                        lblStatus.Text = Common.GetResourceStr(Resource.D_STR_NO_415);
                     }
                     else if (Common.g_Comm.ErrNo == -4)
                     {
@@ -927,7 +927,7 @@ namespace XA_PA4
                         {
                             // エラー文字列表示
                             DispErrContents(strRcvData);
-                            lblStatus.Text = Common.GetResourceStr(415);
+                            lblStatus.Text = Common.GetResourceStr(Resource.D_STR_NO_415);
                         }
                         else if (Common.g_Comm.ErrNo == -4)
                         {
@@ -995,7 +995,7 @@ namespace XA_PA4
                         {
                             // エラー文字列表示
                             DispErrContents(strRcvData);
-                            lblStatus.Text = Common.GetResourceStr(415);
+                            lblStatus.Text = Common.GetResourceStr(Resource.D_STR_NO_415);
                         }
                         else if (Common.g_Comm.ErrNo == -4)
                         {
@@ -1056,7 +1056,7 @@ namespace XA_PA4
                     {
                         // エラー文字列表示
                         DispErrContents(strRcvData);
-                        lblStatus.Text = Common.GetResourceStr(415);
+                        lblStatus.Text = Common.GetResourceStr(Resource.D_STR_NO_415);
                     }
                     else if (Common.g_Comm.ErrNo == -4)
                     {
@@ -1174,7 +1174,7 @@ namespace XA_PA4
                     {
                         // エラー文字列表示
                         DispErrContents(strRcvData);
-                        lblStatus.Text = Common.GetResourceStr(415);
+                        lblStatus.Text = Common.GetResourceStr(Resource.D_STR_NO_415);
                     }
                     else if (Common.g_Comm.ErrNo == -4)
                     {
@@ -1239,7 +1239,7 @@ namespace XA_PA4
                     {
                         // エラー文字列表示
                         DispErrContents(strRcvData);
-                        lblStatus.Text = Common.GetResourceStr(415);
+                        lblStatus.Text = Common.GetResourceStr(Resource.D_STR_NO_415);
                     }
                     else if (Common.g_Comm.ErrNo == -4)
                     {
@@ -1313,7 +1313,7 @@ namespace XA_PA4
                     {
                         // エラー文字列表示
                         DispErrContents(strRcvData);
-                        lblStatus.Text = Common.GetResourceStr(415);
+                        lblStatus.Text = Common.GetResourceStr(Resource.D_STR_NO_415);
                     }
                     else if (Common.g_Comm.ErrNo == -4)
                     {
@@ -1413,7 +1413,7 @@ namespace XA_PA4
                     {
                         // エラー文字列表示
                         DispErrContents(strRcvData);
-                        lblStatus.Text = Common.GetResourceStr(415);
+                        lblStatus.Text = Common.GetResourceStr(Resource.D_STR_NO_415);
                     }
                     else if (Common.g_Comm.ErrNo == -4)
                     {
@@ -1490,7 +1490,7 @@ namespace XA_PA4
                     {
                         // エラー文字列表示
                         DispErrContents(strRcvData);
-                        lblStatus.Text = Common.GetResourceStr(415);
+                        lblStatus.Text = Common.GetResourceStr(Resource.D_STR_NO_415);
                     }
                     else if (Common.g_Comm.ErrNo == -4)
                     {
@@ -1583,7 +1583,7 @@ namespace XA_PA4
                     {
                         // エラー文字列表示
                         DispErrContents(strRcvData);
-                        lblStatus.Text = Common.GetResourceStr(415);
+                        lblStatus.Text = Common.GetResourceStr(Resource.D_STR_NO_415);
                     }
                     else if (Common.g_Comm.ErrNo == -4)
                     {

@@ -104,7 +104,7 @@ namespace XA_PA4
 					{
 						// データ読込
 						string strMsg1;
-						strMsg1 = Common.GetResourceStr(433) + "\r\n" + Common.GetResourceStr(434);
+						strMsg1 = Common.GetResourceStr(Resource.D_STR_NO_433) + "\r\n" + Common.GetResourceStr(Resource.D_STR_NO_434);
 						MessageBox.Show(strMsg1, Application.ProductName );
 					}
 				}
@@ -338,7 +338,7 @@ namespace XA_PA4
 											}
 											else
 											{
-												Common.DispMessage(424);
+												Common.DispMessage(Resource.D_STR_NO_424);
 												throw new Exception();
 											}
 										}
@@ -737,7 +737,7 @@ namespace XA_PA4
 											}
 											else
 											{
-												Common.DispMessage(424);
+												Common.DispMessage(Resource.D_STR_NO_424);
 												// 処理終了
 												return;
 											}
@@ -1397,7 +1397,7 @@ namespace XA_PA4
 							if(WaitStarting(15000) == true )
 							{
 								// 起動完了
-								lblProgress.Text = Common.GetResourceStr(368);
+								lblProgress.Text = Common.GetResourceStr((int)Common.D_RESID.MSG_WAIT_COMM);
 								
 								bool bFlg = false;
 								System.Windows.Forms.Form Form1 = GetPositionFrm(out bFlg);

@@ -157,7 +157,7 @@ namespace XA_PA4
         {
             DispErrContents(p_strErrData);
             m_strNowErr = p_strErrData;
-            this.lblStatus.Text = Common.GetResourceStr(415);
+            this.lblStatus.Text = Common.GetResourceStr(Resource.D_STR_NO_415);
         }
 
         /// <summary>

@@ -98,7 +98,7 @@ namespace XA_PA4
 								//RAM書込み
 								if (WritePosData(nStartIdx, nPosNum, Common.g_PosInfo, Common.g_AxisDataList))
 								{
-									lblProgress.Text = Common.GetResourceStr(90) + Common.GetResourceStr(91);
+									lblProgress.Text = Common.GetResourceStr(Resource.D_STR_NO_90) + Common.GetResourceStr(Resource.D_STR_NO_91);
 									DispProgress(true, ProgressBarStyle.Marquee);
 
 									//EEPROM書込み
@@ -135,7 +135,7 @@ namespace XA_PA4
 							}
 							else
 							{
-								Common.DispMessage(424);
+								Common.DispMessage(Resource.D_STR_NO_424);
 								return functionReturnValue;
 							}
 						}
@@ -156,7 +156,7 @@ namespace XA_PA4
 			}
 			else
 			{
-				string strMsg = Common.GetResourceStr(433) + "\r\n" + Common.GetResourceStr(434);
+				string strMsg = Common.GetResourceStr(Resource.D_STR_NO_433) + "\r\n" + Common.GetResourceStr(Resource.D_STR_NO_434);
 
 				MessageBox.Show(strMsg, Application.ProductName);
 			}

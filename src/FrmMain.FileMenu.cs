@@ -1220,8 +1220,8 @@ namespace XA_PA4
 				}
 				else
 				{
-					string strMsg = Common.GetResourceStr(433) + "\r\n";
-					strMsg += Common.GetResourceStr(434);
+					string strMsg = Common.GetResourceStr(Resource.D_STR_NO_433) + "\r\n";
+					strMsg += Common.GetResourceStr(Resource.D_STR_NO_434);
 					MessageBox.Show(strMsg, Application.ProductName);
 				}
 			}
