@@ -7,9 +7,6 @@ using System.IO.Ports;
 using System.Windows.Forms;
 using XA_PA4;
 
-// Common stands in the global namespace: the alias in FrmMain.9.cs (outside namespace XA_PA4)
-// resolves Common.CommandData.Command from there.
-
 /// <summary>
 /// 共通定義（定数・共有データ・文字列リソース・単位変換）
 /// </summary>
@@ -51,8 +48,8 @@ public static class Common
     public const int D_COMM_TIME_OUT_SHORT = 1000;      // ms
     public const int D_COMM_BUFF_SIZE = 8192;           // 最大応答（プログラム一括読出し）より大きく
     public const int D_COMM_DELAY = 20;                 // ms
-    public const int D_COMM_FIRST_TIME_OUT_once = 500;  // 無応答で再送するまでの時間 ms
-    public const int D_NUM = 1;                         // 無応答時の再送回数
+    public const int D_COMM_FIRST_TIME_OUT = 500;       // 無応答で再送するまでの時間 ms
+    public const int D_COMM_RESEND_NUM = 1;             // 無応答時の再送回数
     public const int D_CMD_SEND_RPTCNT = 3;             // *Rpt 系の送信回数
 
     // .xad ファイルに書く固定値（読込み時は使わない）
@@ -435,7 +432,7 @@ public static class Common
     public class SystemInfo
     {
         public int nPort = 1;           // COMポート番号
-        public int nAxisNum = 4;        // 使用軸数（1～4）
+        public int nAxisNum = D_MAX_AXIS_NUM; // 使用軸数（1～4）
         public int nLanguage = 0;       // 0：日本語／1：英語
         public int nDispMmUnit = 0;     // 0：パルス表示／1：mm表示
         public int nCalcMethod = 0;     // 0：切り捨て／1：切り上げ
@@ -453,7 +450,7 @@ public static class Common
         {
             Dictionary<string, string> dicValue = ReadIniSection(D_SECTION);
             nPort = (int)GetIniLong(dicValue, "Port", 1, 0, int.MaxValue);
-            nAxisNum = (int)GetIniLong(dicValue, "AxisNum", 4, 1, D_MAX_AXIS_NUM);
+            nAxisNum = (int)GetIniLong(dicValue, "AxisNum", D_MAX_AXIS_NUM, 1, D_MAX_AXIS_NUM);
             nLanguage = (int)GetIniLong(dicValue, "Language", 0, 0, 1);
             nDispMmUnit = (int)GetIniLong(dicValue, "DispMmUnit", 0, 0, 1);
             nCalcMethod = (int)GetIniLong(dicValue, "CalcMethod", 0, 0, 1);
@@ -600,7 +597,6 @@ public static class Common
     /// </summary>
     public class CommandData
     {
-        public enum Command { }
         public int nCmdIdx = -1;        // g_CommandList の添字（-1：無し）
         public string strCmd = "";
         public string strOperation1 = "";

@@ -83,7 +83,7 @@ namespace XA_PA4
                     {
                         //=== Axis 1 ~ 4 =================================
                         strSndData += i.ToString();
-                        for (Int32 j = 0; j < 4; j++)
+                        for (Int32 j = 0; j < Common.D_MAX_AXIS_NUM; j++)
                         {
                             // Slots for axes that are not enabled still have to be filled so that
                             // the frame length stays fixed. They carry a home sequence of 01.
@@ -98,7 +98,7 @@ namespace XA_PA4
                             }
                         }
 
-                        for (Int32 j = 0; j < 4; j++)
+                        for (Int32 j = 0; j < Common.D_MAX_AXIS_NUM; j++)
                         {
                             if (j < p_nEnableAxisNum)
                             {
@@ -370,7 +370,7 @@ namespace XA_PA4
         {
             bool rRet = false;
 
-            ProgressSetting(Common.GetResourceStr(368), 0, p_nPositionNum);
+            ProgressSetting(Common.GetResourceStr((int)Common.D_RESID.MSG_WAIT_COMM), 0, p_nPositionNum);
             DispProgress(true);
             // Narrows the progress label to make room for the Cancel button. The width is restored
             // before returning.
@@ -412,7 +412,7 @@ namespace XA_PA4
                         if (Common.g_Comm.ErrNo == -3)
                         {
                             DispErrContents(strRcvData);
-                            lblStatus.Text = Common.GetResourceStr(415);
+                            lblStatus.Text = Common.GetResourceStr(Resource.D_STR_NO_415);
                         }
                         else if (Common.g_Comm.ErrNo == -4)
                         {
@@ -435,7 +435,7 @@ namespace XA_PA4
                     {
                         // A read clears the comment, because the reply carries no comment text.
                         p_PosInfo.strComment[i] = "";
-                        for (int j = 0; j < 4; j++)
+                        for (int j = 0; j < Common.D_MAX_AXIS_NUM; j++)
                         {
                             Common.PositionData[] arrPosData = (Common.PositionData[])p_PosInfo.arrPosData[j];
                             Common.DeviceData AxisData = (Common.DeviceData)p_arrAxisData[j];
@@ -506,7 +506,7 @@ namespace XA_PA4
                     // ReadPosData parses. The X formats are minimum widths, so a pulse above
                     // 0xFFFFFF would lengthen the frame.
                     strData = (i + 1).ToString("X3");
-                    for (Int32 j = 0; j < 4; j++)
+                    for (Int32 j = 0; j < Common.D_MAX_AXIS_NUM; j++)
                     {
                         Common.PositionData[] arrPosData = (Common.PositionData[])p_PosInfo.arrPosData[j];
                         strData += arrPosData[i].nWay.ToString("X2") + arrPosData[i].nPulse.ToString("X6");
@@ -518,7 +518,7 @@ namespace XA_PA4
                         if (Common.g_Comm.ErrNo == -3)
                         {
                             DispErrContents(strRcvData);
-                            lblStatus.Text = Common.GetResourceStr(415);
+                            lblStatus.Text = Common.GetResourceStr(Resource.D_STR_NO_415);
                         }
                         else if (Common.g_Comm.ErrNo == -4)
                         {
@@ -627,7 +627,7 @@ namespace XA_PA4
                     if (Common.g_Comm.ErrNo == -3)
                     {
                         DispErrContents(strRcvData);
-                        lblStatus.Text = Common.GetResourceStr(415);
+                        lblStatus.Text = Common.GetResourceStr(Resource.D_STR_NO_415);
                     }
                     else if (Common.g_Comm.ErrNo == -4)
                     {
@@ -689,7 +689,7 @@ namespace XA_PA4
                     if (Common.g_Comm.ErrNo == -3)
                     {
                         DispErrContents(strRcvData);
-                        lblStatus.Text = Common.GetResourceStr(415);
+                        lblStatus.Text = Common.GetResourceStr(Resource.D_STR_NO_415);
                     }
                     else if (Common.g_Comm.ErrNo == -4)
                     {
@@ -743,7 +743,7 @@ namespace XA_PA4
         {
             bool rRet = true;
 
-            ProgressSetting(Common.GetResourceStr(368), 0, p_nStepNum);
+            ProgressSetting(Common.GetResourceStr((int)Common.D_RESID.MSG_WAIT_COMM), 0, p_nStepNum);
             DispProgress(true);
 
             for (Int32 i = 0; i < p_nStepNum; i++)
@@ -773,7 +773,7 @@ namespace XA_PA4
         {
             bool rRet = false;
 
-            lblProgress.Text = Common.GetResourceStr(368);
+            lblProgress.Text = Common.GetResourceStr((int)Common.D_RESID.MSG_WAIT_COMM);
             DispProgress(true, ProgressBarStyle.Marquee);
 
             lock (Common.g_Comm)
@@ -810,7 +810,7 @@ namespace XA_PA4
                     if (Common.g_Comm.ErrNo == -3)
                     {
                         DispErrContents(strData);
-                        lblStatus.Text = Common.GetResourceStr(415);
+                        lblStatus.Text = Common.GetResourceStr(Resource.D_STR_NO_415);
                     }
                     else if (Common.g_Comm.ErrNo == -4)
                     {
@@ -852,7 +852,7 @@ namespace XA_PA4
                             {
                                 // The controller truncates ACC to a tenth, so the value is scaled
                                 // back by 10, but only within 10 to 4000000. WritePrgData writes
-                                // ACC through GetOperationLong2 to match.
+                                // ACC through GetAccOperationLong to match.
                                 nBuff *= 10;
                             }
                             // A value the command's format does not allow is stored as an empty
@@ -954,7 +954,7 @@ namespace XA_PA4
                     if (Common.g_Comm.ErrNo == -3)
                     {
                         DispErrContents(strRcvData);
-                        lblStatus.Text = Common.GetResourceStr(415);
+                        lblStatus.Text = Common.GetResourceStr(Resource.D_STR_NO_415);
                     }
                     else if (Common.g_Comm.ErrNo == -4)
                     {
@@ -1018,7 +1018,7 @@ namespace XA_PA4
                     }
                     else
                     {
-                        strSndData += GetOperationLong2(CmdData.strOperation1).ToString("X6");
+                        strSndData += GetAccOperationLong(CmdData.strOperation1).ToString("X6");
                     }
                     strSndData += GetOperationLong(CmdData.strOperation2).ToString("X6");
                     strSndData += GetConditionLong(CmdData.strCondition).ToString("X3");
@@ -1039,7 +1039,7 @@ namespace XA_PA4
                     if (Common.g_Comm.ErrNo == -3)
                     {
                         DispErrContents(strData);
-                        lblStatus.Text = Common.GetResourceStr(415);
+                        lblStatus.Text = Common.GetResourceStr(Resource.D_STR_NO_415);
                     }
                     else if (Common.g_Comm.ErrNo == -4)
                     {
@@ -1100,7 +1100,7 @@ namespace XA_PA4
                     if (Common.g_Comm.ErrNo == -3)
                     {
                         DispErrContents(strData);
-                        lblStatus.Text = Common.GetResourceStr(415);
+                        lblStatus.Text = Common.GetResourceStr(Resource.D_STR_NO_415);
                     }
                     else if (Common.g_Comm.ErrNo == -4)
                     {
@@ -1134,7 +1134,7 @@ namespace XA_PA4
         {
             bool rRet = false;
 
-            lblProgress.Text = Common.GetResourceStr(90) + Common.GetResourceStr(91);
+            lblProgress.Text = Common.GetResourceStr(Resource.D_STR_NO_90) + Common.GetResourceStr(Resource.D_STR_NO_91);
             DispProgress(true, ProgressBarStyle.Marquee);
 
             lock (Common.g_Comm)
@@ -1158,7 +1158,7 @@ namespace XA_PA4
                     if (Common.g_Comm.ErrNo == -3)
                     {
                         DispErrContents(strData);
-                        lblStatus.Text = Common.GetResourceStr(415);
+                        lblStatus.Text = Common.GetResourceStr(Resource.D_STR_NO_415);
                     }
                     else if (Common.g_Comm.ErrNo == -4)
                     {

@@ -79,7 +79,7 @@ namespace XA_PA4
 					int nPosNum = (int)(frmPos.numEnd.Value - frmPos.numStart.Value + 1);
 
 					ArrayList arrRslt = new ArrayList();
-					if (CheckPos(nStartIdx, (int)nPosNum, Common.g_PosInfo, Common.g_SystemInfo.nAxisNum, arrRslt))
+					if (CheckPos(nStartIdx, nPosNum, Common.g_PosInfo, Common.g_SystemInfo.nAxisNum, arrRslt))
 					{
 						bool bMove = false;
 						if (IsAxisMove(Common.g_SystemInfo.nAxisNum, out bMove))
@@ -96,13 +96,13 @@ namespace XA_PA4
 								}
 
 								//RAM書込み
-								if (WritePosData(nStartIdx, (int)nPosNum, Common.g_PosInfo, Common.g_AxisDataList))
+								if (WritePosData(nStartIdx, nPosNum, Common.g_PosInfo, Common.g_AxisDataList))
 								{
-									lblProgress.Text = Common.GetResourceStr(90) + Common.GetResourceStr(91);
+									lblProgress.Text = Common.GetResourceStr(Resource.D_STR_NO_90) + Common.GetResourceStr(Resource.D_STR_NO_91);
 									DispProgress(true, ProgressBarStyle.Marquee);
 
 									//EEPROM書込み
-									bool bWriteEep = WriteEEPROM(nStartIdx, (int)nPosNum);
+									bool bWriteEep = WriteEEPROM(nStartIdx, nPosNum);
 
 									// The marquee progress display stays up only while the EEPROM
 									// write is running.
@@ -110,7 +110,7 @@ namespace XA_PA4
 
 									if (bWriteEep)
 									{
-										p_frmPosition.ChangeToNormalStyle(nStartIdx, (int)nPosNum);
+										p_frmPosition.ChangeToNormalStyle(nStartIdx, nPosNum);
 										p_frmPosition.ConnectCtrl = true;
 										p_frmPosition.DataEdit = false;
 										functionReturnValue = true;
@@ -135,7 +135,7 @@ namespace XA_PA4
 							}
 							else
 							{
-								Common.DispMessage(424);
+								Common.DispMessage(Resource.D_STR_NO_424);
 								return functionReturnValue;
 							}
 						}
@@ -156,7 +156,7 @@ namespace XA_PA4
 			}
 			else
 			{
-				string strMsg = Common.GetResourceStr(433) + "\r\n" + Common.GetResourceStr(434);
+				string strMsg = Common.GetResourceStr(Resource.D_STR_NO_433) + "\r\n" + Common.GetResourceStr(Resource.D_STR_NO_434);
 
 				MessageBox.Show(strMsg, Application.ProductName);
 			}
@@ -181,7 +181,7 @@ namespace XA_PA4
 				bool bErr = false;
 
 				// At most four axes are checked, even if more are enabled.
-				for (int j = 0 ; j < p_nEnableAxisNum && j < 4 ; j++)
+				for (int j = 0 ; j < p_nEnableAxisNum && j < Common.D_MAX_AXIS_NUM ; j++)
 				{
 					Common.PositionData[] arrPos = (Common.PositionData[])p_PosInfo.arrPosData[j];
 					Int64 nMaxPulse = ((Common.DeviceData)Common.g_AxisDataList[j]).nDevMaxPulse;
@@ -278,7 +278,7 @@ namespace XA_PA4
 				Common.PosErrorData stError = new Common.PosErrorData();
 				bool bErr = false;
 
-				for (int j = 0 ; j < p_nEnableAxisNum && j < 4 ; j++)
+				for (int j = 0 ; j < p_nEnableAxisNum && j < Common.D_MAX_AXIS_NUM ; j++)
 				{
 					Common.PositionData[] arrPosSrc = (Common.PositionData[])p_PosInfoSrc.arrPosData[j];
 					Common.PositionData[] arrPosDes = (Common.PositionData[])p_PosInfoDes.arrPosData[j];
@@ -674,7 +674,7 @@ namespace XA_PA4
 							// If every device name is blank, four axes are assumed.
 							if (Common.g_SystemInfo.nAxisNum == 0)
 							{
-								Common.g_SystemInfo.nAxisNum = 4;
+								Common.g_SystemInfo.nAxisNum = Common.D_MAX_AXIS_NUM;
 							}
 
 							break;

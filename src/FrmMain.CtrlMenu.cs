@@ -43,18 +43,18 @@ namespace XA_PA4
 						{
 							// コントローラからポジションデータ読み取り
 							Common.PositionInfo CtPositionInfo = new Common.PositionInfo();
-							// nStart becomes zero-based and nEnd becomes a count, not an end
-							// index. Selecting 3 to 7 gives nStart 2 and nEnd 5.
+							// nStart becomes zero-based and nNum becomes a count, not an end
+							// index. Selecting 3 to 7 gives nStart 2 and nNum 5.
 							int nStart = (int)(frmSelNo.numStart.Value) - 1;
-							int nEnd = (int)(frmSelNo.numEnd.Value - frmSelNo.numStart.Value) + 1;
+							int nNum = (int)(frmSelNo.numEnd.Value - frmSelNo.numStart.Value) + 1;
 							ArrayList arrRelt = new ArrayList();
 							string strMsg2;
 
 							// データチェック
-							if( CheckPos(nStart, nEnd, Common.g_PosInfo, Common.g_SystemInfo.nAxisNum, arrRelt) == true )
+							if( CheckPos(nStart, nNum, Common.g_PosInfo, Common.g_SystemInfo.nAxisNum, arrRelt) == true )
 							{
 								// データＯＫ時
-								for ( int i = 0; i < 4; i++ )
+								for ( int i = 0; i < Common.D_MAX_AXIS_NUM; i++ )
 								{
 									// Builds four tables of D_POS_MAX entries each. Every index
 									// the read may fill then already holds a PositionData.
@@ -66,12 +66,12 @@ namespace XA_PA4
 									CtPositionInfo.arrPosData.Add( arrTmpPos );
 								}
 
-								if(ReadPosData(nStart,nEnd,CtPositionInfo,Common.g_AxisDataList)==true)
+								if(ReadPosData(nStart,nNum,CtPositionInfo,Common.g_AxisDataList)==true)
 								{ 
 									ArrayList arrRslt = new ArrayList();
 
 									// データ照合
-									if( CollationPos(nStart, nEnd, Common.g_PosInfo, CtPositionInfo, 
+									if( CollationPos(nStart, nNum, Common.g_PosInfo, CtPositionInfo, 
 										Common.g_SystemInfo.nAxisNum, arrRslt) == false )
 									{
 										// 照合エラーの時
@@ -104,7 +104,7 @@ namespace XA_PA4
 					{
 						// データ読込
 						string strMsg1;
-						strMsg1 = Common.GetResourceStr(433) + "\r\n" + Common.GetResourceStr(434);
+						strMsg1 = Common.GetResourceStr(Resource.D_STR_NO_433) + "\r\n" + Common.GetResourceStr(Resource.D_STR_NO_434);
 						MessageBox.Show(strMsg1, Application.ProductName );
 					}
 				}
@@ -338,7 +338,7 @@ namespace XA_PA4
 											}
 											else
 											{
-												Common.DispMessage(424);
+												Common.DispMessage(Resource.D_STR_NO_424);
 												throw new Exception();
 											}
 										}
@@ -737,7 +737,7 @@ namespace XA_PA4
 											}
 											else
 											{
-												Common.DispMessage(424);
+												Common.DispMessage(Resource.D_STR_NO_424);
 												// 処理終了
 												return;
 											}
@@ -859,7 +859,7 @@ namespace XA_PA4
 
 							// Always walks four slots. Slots past the device count are reset to
 							// fresh DeviceData, so no older device stays behind.
-							for(int nLoopCnt = 0; nLoopCnt < 4; nLoopCnt++)
+							for(int nLoopCnt = 0; nLoopCnt < Common.D_MAX_AXIS_NUM; nLoopCnt++)
 							{
 								if( nLoopCnt < arrDevices.Count )
 								{
@@ -1279,13 +1279,13 @@ namespace XA_PA4
 					{
 						// コントローラからポジションデータ読み取り
 						int nStart = 0;
-						int nEnd = 0;
+						int nNum = 0;
 
 						if(Dlg.rdoAllData.Checked == true)
 						{
 							// 全データ
 							nStart = 0;
-							nEnd = Common.D_POS_MAX;
+							nNum = Common.D_POS_MAX;
 						}
 						else
 						{
@@ -1293,17 +1293,17 @@ namespace XA_PA4
 							nStart = (int)(Dlg.numStart.Value) - 1;
 							// Same conversion as the verify dialog: 3 to 7 becomes nStart 2 and a
 							// count of 5. For all data, the count is D_POS_MAX from index 0.
-							nEnd = (int)(Dlg.numEnd.Value - Dlg.numStart.Value) + 1;
+							nNum = (int)(Dlg.numEnd.Value - Dlg.numStart.Value) + 1;
 						}
 
-						if(ReadPosData(nStart,nEnd,Common.g_PosInfo,Common.g_AxisDataList)==true)
+						if(ReadPosData(nStart,nNum,Common.g_PosInfo,Common.g_AxisDataList)==true)
 						{
 							frmPos.FilePath = Common.GetResourceStr(374);
 							frmPos.ConnectCtrl = true;
 	
 							frmPos.StartIdx = nStart;
 							// PosNum holds the count, not an end index.
-							frmPos.PosNum = nEnd;
+							frmPos.PosNum = nNum;
 							frmPos.MdiParent = this;
 							frmPos.PosInfo = Common.g_PosInfo;
 							frmPos.Show();
@@ -1397,7 +1397,7 @@ namespace XA_PA4
 							if(WaitStarting(15000) == true )
 							{
 								// 起動完了
-								lblProgress.Text = Common.GetResourceStr(368);
+								lblProgress.Text = Common.GetResourceStr((int)Common.D_RESID.MSG_WAIT_COMM);
 								
 								bool bFlg = false;
 								System.Windows.Forms.Form Form1 = GetPositionFrm(out bFlg);

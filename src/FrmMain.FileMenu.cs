@@ -78,8 +78,7 @@ namespace XA_PA4
 			//デバイスリスト作成
 			if(!this.CreateDeviceList(Common.g_arrDeviceList))
 			{
-				string strMsg = "";
-				strMsg = Common.GetResourceStr(15) + "\r\n";
+				string strMsg = Common.GetResourceStr(15) + "\r\n";
 				strMsg += Common.GetResourceStr(16);
 
 				MessageBox.Show(strMsg, Application.ProductName);
@@ -111,8 +110,7 @@ namespace XA_PA4
 			//エラーコードリスト作成
 			if(!this.GetErrList(Common.g_ErrorList))
 			{
-				string strMsg = "";
-				strMsg = Common.GetResourceStr(30) + "\r\n";
+				string strMsg = Common.GetResourceStr(30) + "\r\n";
 				strMsg += Common.GetResourceStr(31);
 
 				MessageBox.Show(strMsg, Application.ProductName);
@@ -147,7 +145,7 @@ namespace XA_PA4
 			Common.g_SystemInfo.WriteIni();
 
 			//Axisデータ保存
-			for(int i=0; i<4; i++)
+			for(int i=0; i<Common.D_MAX_AXIS_NUM; i++)
 			{
 				// Only the first four axis entries are written back, so the list must hold at
 				// least four.
@@ -297,7 +295,7 @@ namespace XA_PA4
 									// All four slots are filled, and slots past the read axes get
 									// a default DeviceData, so g_AxisDataList must already hold at
 									// least four entries.
-									for(int i=0; i<4; i++)
+									for(int i=0; i<Common.D_MAX_AXIS_NUM; i++)
 									{
 										if(i < arrAxis.Count)
 										{
@@ -1008,8 +1006,7 @@ namespace XA_PA4
 
 					if(nLang != Common.g_SystemInfo.nLanguage)
 					{
-						string strMsg = "";
-						strMsg = Common.GetResourceStr(420) + "\r\n";
+						string strMsg = Common.GetResourceStr(420) + "\r\n";
 						strMsg += Common.GetResourceStr(421);
 						MessageBox.Show(strMsg, Application.ProductName);
 					}
@@ -1223,8 +1220,8 @@ namespace XA_PA4
 				}
 				else
 				{
-					string strMsg = Common.GetResourceStr(433) + "\r\n";
-					strMsg += Common.GetResourceStr(434);
+					string strMsg = Common.GetResourceStr(Resource.D_STR_NO_433) + "\r\n";
+					strMsg += Common.GetResourceStr(Resource.D_STR_NO_434);
 					MessageBox.Show(strMsg, Application.ProductName);
 				}
 			}
