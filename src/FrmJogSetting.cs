@@ -151,7 +151,7 @@ namespace XA_PA4
 			this.txtAcc.Text = Common.g_SystemInfo.nMoveAcc.ToString();
 			if( Common.g_SystemInfo.nDispMmUnit == 1 )
 			{
-				this.txtReadyPos.Text = Common.GetPulseToMm((Common.DeviceData)Common.g_AxisDataList[2], Common.g_SystemInfo.nZWaitPos).ToString("0.000");
+				this.txtReadyPos.Text = Common.GetPulseToMm((Common.DeviceData)Common.g_AxisDataList[(int)Common.E_AXIS_NUM.eZ], Common.g_SystemInfo.nZWaitPos).ToString("0.000");
 			}
 			else
 			{
