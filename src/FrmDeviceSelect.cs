@@ -138,7 +138,7 @@ namespace XA_PA4
 				this.lblAxis[i].AutoSize = true;
 				this.lblAxis[i].Location = new System.Drawing.Point(12, y + 3);
 				this.lblAxis[i].Name = "lblAxis" + (i + 1);
-				this.lblAxis[i].Tag = (220 + i).ToString();
+				this.lblAxis[i].Tag = ((int)Common.E_STRING_NUM.MOTOR_X_TYPE + i).ToString();
 				this.lblAxis[i].Text = (i + 1) + "軸";
 				this.cmbSize[i] = NewCombo("cmbSize" + (i + 1), 70, y);
 				this.cmbSpeed[i] = NewCombo("cmbSpeed" + (i + 1), 160, y);

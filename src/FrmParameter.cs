@@ -216,7 +216,7 @@ namespace XA_PA4
 
 			for (int i = 0; i < Common.D_MAX_AXIS_NUM; i++)
 			{
-				dgvParam.Columns[i].HeaderText = Common.GetResourceStr(220 + i);		// n軸
+				dgvParam.Columns[i].HeaderText = Common.GetResourceStr((int)Common.E_STRING_NUM.MOTOR_X_TYPE + i);		// n軸
 				dgvParam.Columns[i].SortMode = DataGridViewColumnSortMode.NotSortable;
 			}
 			dgvParam.Rows.Add(m_strItems.Length);

@@ -146,7 +146,7 @@ namespace XA_PA4
 				this.chkAxis[i].AutoSize = true;
 				this.chkAxis[i].Location = new System.Drawing.Point(10 + i * 60, 18);
 				this.chkAxis[i].Name = "chkAxis" + (i + 1);
-				this.chkAxis[i].Tag = (220 + i).ToString();
+				this.chkAxis[i].Tag = ((int)Common.E_STRING_NUM.MOTOR_X_TYPE + i).ToString();
 				this.chkAxis[i].Text = (i + 1) + "軸";
 				this.grpAxis.Controls.Add(this.chkAxis[i]);
 			}
