@@ -69,28 +69,28 @@ def common_consts():
 
 
 class Controller:
-    def __init__(self, a):
-        self.a = a
+    def __init__(self, opts):
+        self.opts = opts
         self.c = common_consts()
         self.t0 = self.last = time.monotonic()
-        mask = (1 << a.axes) - 1
+        mask = (1 << opts.axes) - 1
         # Registers: 32 characters each (frame offsets 4-35). Actuator: lead 6, 800 p/rev,
         # max 6667 pulses, size 28, speed H, stroke 50 mm, with encoder (device " 28H-050" with PG).
         self.reg = ['0' * 32] * 15
         self.reg[0] = '00' + h(mask, 2) + '0000000A00000001' + '0000' + '0' * 8
-        self.reg[1] = '01' * 4 + ''.join('01' if i < a.axes else '00' for i in range(4)) + '0' * 16
+        self.reg[1] = '01' * 4 + ''.join('01' if i < opts.axes else '00' for i in range(4)) + '0' * 16
         for i in range(4):
             self.reg[3 + 3 * i] = '0000' + '00' + '0A0A0A' + '0000' + '01' + '0' * 14
             self.reg[4 + 3 * i] = '00' + '06' + '0320' + '001A0B' + '0A' + '1C' + '48' + '0032' + '0' * 8
             self.reg[5 + 3 * i] = '0A' + '0' * 30
-        self.axes = a.axes
+        self.axes = opts.axes
         self.pos = {}                                   # position number -> 32 characters
         self.title = ['20' * 16] * 50
         self.prg = [[] for _ in range(50)]              # 19-character step records
         self.run = []                                   # [program, step, time of the step]
         self.out = '00000'
-        self.inputs = a.inputs
-        self.seed = dict(kv.split('=', 1) for kv in a.set)
+        self.inputs = opts.inputs
+        self.seed = dict(kv.split('=', 1) for kv in opts.set)
         self.mode, self.jog_acc, self.vel, self.acc = '00000', 100, 100, 100
         self.cur, self.tgt, self.spd = [0.0] * 4, [0.0] * 4, [0.0] * 4
         self.homed = self.homing = 0
@@ -120,7 +120,7 @@ class Controller:
             if self.homing >> i & 1 and self.cur[i] == self.tgt[i]:
                 self.homed |= 1 << i
                 self.homing &= ~(1 << i)
-        st = self.a.step_ms / 1000.0
+        st = self.opts.step_ms / 1000.0
         for r in self.run:
             k = int((now - r[2]) / st)
             if k:
@@ -157,11 +157,11 @@ class Controller:
     def RV(self, a):
         need(len(a) <= 1)
         if a:
-            return '0RV' + a + self.a.version + 'A4R'
-        return '0RV' + self.a.version + 'A%dM' % self.axes
+            return '0RV' + a + self.opts.version + 'A4R'
+        return '0RV' + self.opts.version + 'A%dM' % self.axes
 
     def RW(self, a):
-        return '0RW' + ('1' if time.monotonic() - self.t0 >= self.a.boot_ms / 1000.0 else '0')
+        return '0RW' + ('1' if time.monotonic() - self.t0 >= self.opts.boot_ms / 1000.0 else '0')
 
     def AR(self, a):
         self.alarm = None
@@ -378,7 +378,7 @@ class Controller:
         fn = getattr(self, code, None) if line[0] == '0' and code[:1].isupper() else None
         try:
             need(fn is not None and (arg == '' or code not in NOARG))
-            need(not any(line[1:].startswith(r) for r in self.a.refuse))
+            need(not any(line[1:].startswith(r) for r in self.opts.refuse))
             return fn(arg)
         except Refuse as e:
             return '0%%' + str(e)
@@ -416,26 +416,26 @@ def main():
     ap.add_argument('--set', action='append', default=[])
     ap.add_argument('--refuse', action='append', default=[])
     ap.add_argument('-v', action='store_true')
-    a = ap.parse_args()
-    if not (re.fullmatch('[0-9A-F]{7}', a.inputs) and re.fullmatch('[0-9]{3}', a.version)):
+    opts = ap.parse_args()
+    if not (re.fullmatch('[0-9A-F]{7}', opts.inputs) and re.fullmatch('[0-9]{3}', opts.version)):
         ap.error('--inputs needs 7 hex digits, --version 3 digits')
-    ctl = Controller(a)
-    if not a.link:
-        return serve(ctl, 0, 1, a.v)
+    ctl = Controller(opts)
+    if not opts.link:
+        return serve(ctl, 0, 1, opts.v)
     master, slave = os.openpty()
     tty.setraw(slave)                                   # slave stays open: no EIO between opens
-    if os.path.islink(a.link):
-        os.unlink(a.link)
-    os.symlink(os.ttyname(slave), a.link)
+    if os.path.islink(opts.link):
+        os.unlink(opts.link)
+    os.symlink(os.ttyname(slave), opts.link)
 
     def bye(*_):                                        # leave a link another run has taken
-        if os.path.islink(a.link) and os.readlink(a.link) == os.ttyname(slave):
-            os.unlink(a.link)
+        if os.path.islink(opts.link) and os.readlink(opts.link) == os.ttyname(slave):
+            os.unlink(opts.link)
         os._exit(0)
     signal.signal(signal.SIGTERM, bye)
     signal.signal(signal.SIGINT, bye)
     print(os.ttyname(slave), flush=True)
-    serve(ctl, master, master, a.v)
+    serve(ctl, master, master, opts.v)
     bye()
 
 
