@@ -55,7 +55,7 @@ def num(s):
 
 
 def common_consts():
-    """Program capacities from the build's Common class (skeleton values if it is missing)."""
+    """Program capacities from the build's Common class (the values below if it is missing)."""
     c = {'D_MAX_PRG_STEP_1': 255, 'D_MAX_PRG_STEP_2': 100, 'D_PRG_STEP_CHG_IDX': 10}
     src = os.path.join(os.path.dirname(os.path.realpath(__file__)), '..', '..', 'src')
     for f in glob.glob(os.path.join(src, 'Common*.cs')):
