@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 namespace C1.Win.C1FlexGrid.Util
 {
-    // The callers import this namespace but use nothing from it.
+    // The callers import this namespace but use nothing from it; an assembly holds a namespace only through a type.
     internal class Placeholder { }
 }
 
