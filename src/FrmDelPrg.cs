@@ -160,7 +160,7 @@ namespace XA_PA4
 				}
 				if( bMove )
 				{
-					Common.DispMessage(424);
+					Common.DispMessage(Resource.D_STR_NO_424);
 					throw new Exception();
 				}
 

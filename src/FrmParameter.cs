@@ -387,7 +387,7 @@ namespace XA_PA4
 			}
 			if (bMove)
 			{
-				Common.DispMessage(424);
+				Common.DispMessage(Resource.D_STR_NO_424);
 				return;
 			}
 			// 制御権をＰＣに
