@@ -2,7 +2,7 @@
 """Stand-in for the 4-axis actuator controller that XA_PA4 talks to over a serial port.
 
 It is NOT the device and no model of its firmware: it answers the commands the PC tool sends
-(src/CommProc.cs, FrmMain.Comm*.cs, FrmPrgExec.cs, FrmPosition.MoveTest.cs, which give the command
+(src/CommProc.cs, FrmMain.Comm*.cs, FrmPrgExec.cs, FrmPosition.MoveTestThread.cs, which give the command
 and reply layouts) from a plain state kept in memory: version and axis count,
 15 parameter registers, position table, 50 programs with titles, running programs that step
 over time, I/O bits, flags/variables, modes, axes that move toward their targets at the set
