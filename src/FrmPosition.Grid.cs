@@ -502,19 +502,19 @@ namespace XA_PA4
             if (Common.g_SystemInfo.nDispMmUnit == 1)
             {
                 string strType = strDistMm;
-                if (FrmMain.TypeR1 && FrmMain.TypeR1 == true) strType = "(deg)";
+                if (FrmMain.TypeR1) strType = "(deg)";
                 flgdData.SetData(nRow, 1, Common.GetResourceStr(228) + strType);
 
                 strType = strDistMm;
-                if (FrmMain.TypeR2 && FrmMain.TypeR2 == true) strType = "(deg)";
+                if (FrmMain.TypeR2) strType = "(deg)";
                 flgdData.SetData(nRow, 2, Common.GetResourceStr(228) + strType);
 
                 strType = strDistMm;
-                if (FrmMain.TypeR3 && FrmMain.TypeR3 == true) strType = "(deg)";
+                if (FrmMain.TypeR3) strType = "(deg)";
                 flgdData.SetData(nRow, 3, Common.GetResourceStr(228) + strType);
 
                 strType = strDistMm;
-                if (FrmMain.TypeR4 && FrmMain.TypeR4 == true) strType = "(deg)";
+                if (FrmMain.TypeR4) strType = "(deg)";
                 flgdData.SetData(nRow, 4, Common.GetResourceStr(228) + strType);
             }
             else
@@ -666,19 +666,19 @@ namespace XA_PA4
             if (Common.g_SystemInfo.nDispMmUnit == 1)
             {
                 string strType = strDistMm;
-                if (FrmMain.TypeR1 && FrmMain.TypeR1 == true) strType = "(deg)";
+                if (FrmMain.TypeR1) strType = "(deg)";
                 flgdData.SetData(nRow, 1, Common.GetResourceStr(228) + strType);
 
                 strType = strDistMm;
-                if (FrmMain.TypeR2 && FrmMain.TypeR2 == true) strType = "(deg)";
+                if (FrmMain.TypeR2) strType = "(deg)";
                 flgdData.SetData(nRow, 2, Common.GetResourceStr(228) + strType);
 
                 strType = strDistMm;
-                if (FrmMain.TypeR3 && FrmMain.TypeR3 == true) strType = "(deg)";
+                if (FrmMain.TypeR3) strType = "(deg)";
                 flgdData.SetData(nRow, 3, Common.GetResourceStr(228) + strType);
 
                 strType = strDistMm;
-                if (FrmMain.TypeR4 && FrmMain.TypeR4 == true) strType = "(deg)";
+                if (FrmMain.TypeR4) strType = "(deg)";
                 flgdData.SetData(nRow, 4, Common.GetResourceStr(228) + strType);
             }
             else
