@@ -733,7 +733,7 @@ namespace XA_PA4
 
                 string strAll;
 
-                string strAllN3_5E;
+                string strAllHead;
                 int nAxisEnableValue;
                 int i;
 
@@ -760,7 +760,7 @@ namespace XA_PA4
                 }
                 else
                 {
-                    strAllN3_5E = strAll.Substring(3, 12);
+                    strAllHead = strAll.Substring(3, 12);
                     //コントローラからの応答データより，既存の情報を差し替えて，データを生成，送信する．
                     nAxisEnableValue = 0;
                     // Builds a contiguous mask from bit 0. Three axes give 0b111 = 7, written as
@@ -776,7 +776,7 @@ namespace XA_PA4
                     // 15-16 are replaced, so the rest of register 0 keeps its current values. The
                     // reply must be at least 35 characters long or Substring throws.
                     string strWriteData = "0WD0" +
-                                           strAllN3_5E +
+                                           strAllHead +
                                            nAxisEnableValue.ToString("X2") +
                                            strAll.Substring(17, 18) +
                                            "\r\n";

@@ -11,19 +11,19 @@ namespace XA_PA4
 	{
         // 2015.12.15 クライアント改修対応 --- >>>
         /// <summary>
-        /// 主Bit数
+        /// 1軸が回転軸（デバイス名に R を含む）
         /// </summary>
         public static bool TypeR1;
         /// <summary>
-        /// 副Bit数
+        /// 2軸が回転軸（デバイス名に R を含む）
         /// </summary>
         public static bool TypeR2;
         /// <summary>
-        /// 特殊Bit数
+        /// 3軸が回転軸（デバイス名に R を含む）
         /// </summary>
         public static bool TypeR3;
         /// <summary>
-        /// 補助Bit数
+        /// 4軸が回転軸（デバイス名に R を含む）
         /// </summary>
         public static bool TypeR4;
         // 2015.12.15 クライアント改修対応 --- <<<
