@@ -78,7 +78,7 @@ namespace XA_PA4 {
             nShiftLine += (long)p_Graphics.MeasureString(strPrint, fonNormalBold).Height;
 
             //改行
-            nShiftLine += (long)20;
+            nShiftLine += 20;
 
             //**********************************
             //２．　プログラム名称表示
@@ -106,14 +106,14 @@ namespace XA_PA4 {
             //**********************************
             p_Graphics.DrawLine(Pens.Black, new Point(p_rtPrint.Left,  (int)nShiftLine),
                                             new Point(p_rtPrint.Right, (int)nShiftLine));
-            nShiftLine += (long)5;
+            nShiftLine += 5;
             //**********************************
             //項目描画
             //**********************************
             strPrint = Common.GetResourceStr(248);
             p_Graphics.DrawString(strPrint,
                                 fonNormalSolid, Brushes.Black,
-                                nShiftCol, nShiftLine + (long)6);
+                                nShiftCol, nShiftLine + 6);
 
             // Each title starts after the measured width of the one before plus its gap, so title
             // positions shift with the resource text and font.
@@ -122,48 +122,48 @@ namespace XA_PA4 {
             strPrint = Common.GetResourceStr(726);
             p_Graphics.DrawString(strPrint,
                                 fonNormalSolid, Brushes.Black,
-                                nShiftCol, nShiftLine + (long)6);
+                                nShiftCol, nShiftLine + 6);
 
             nShiftCol += (long)p_Graphics.MeasureString(strPrint, fonNormalSolid).Width + nShiftW[i++];
 
             strPrint = Common.GetResourceStr(727);
             p_Graphics.DrawString(strPrint,
                                 fonNormalSolid, Brushes.Black,
-                                nShiftCol, nShiftLine + (long)6);
+                                nShiftCol, nShiftLine + 6);
 
             nShiftCol += (long)p_Graphics.MeasureString(strPrint, fonNormalSolid).Width + nShiftW[i++];
 
             strPrint = Common.GetResourceStr(728);
             p_Graphics.DrawString(strPrint,
                                 fonNormalSolid, Brushes.Black,
-                                nShiftCol, nShiftLine + (long)6);
+                                nShiftCol, nShiftLine + 6);
 
             nShiftCol += (long)p_Graphics.MeasureString(strPrint, fonNormalSolid).Width + nShiftW[i++];
             
             strPrint = Common.GetResourceStr(729);
             p_Graphics.DrawString(strPrint,
                                 fonNormalSolid, Brushes.Black,
-                                nShiftCol, nShiftLine + (long)6);
+                                nShiftCol, nShiftLine + 6);
 
             nShiftCol += (long)p_Graphics.MeasureString(strPrint, fonNormalSolid).Width + nShiftW[i++];
             
             strPrint = Common.GetResourceStr(730);
             p_Graphics.DrawString(strPrint,
                                 fonNormalSolid, Brushes.Black,
-                                nShiftCol, nShiftLine + (long)6);
+                                nShiftCol, nShiftLine + 6);
 
             nShiftCol += (long)p_Graphics.MeasureString(strPrint, fonNormalSolid).Width + nShiftW[i++];
 
             strPrint = Common.GetResourceStr(731);
             p_Graphics.DrawString(strPrint,
                                 fonNormalSolid, Brushes.Black,
-                                nShiftCol, nShiftLine + (long)6);
+                                nShiftCol, nShiftLine + 6);
 
             nShiftCol += (long)p_Graphics.MeasureString(strPrint, fonNormalSolid).Width + nShiftW[i++];
             //改行
             nShiftLine += (long)p_Graphics.MeasureString(strPrint, fonNormalSolid).Height * 2;
             //横線描画
-            nShiftLine += (long)5;
+            nShiftLine += 5;
             p_Graphics.DrawLine(Pens.Black, new Point(p_rtPrint.Left,  (int)nShiftLine),
                                             new Point(p_rtPrint.Right, (int)nShiftLine));
             nShiftLine += 10;
