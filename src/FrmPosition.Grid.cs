@@ -277,8 +277,8 @@ namespace XA_PA4
 								break;
 						}
 
-						(m_pParent.lblPulsePerMm).Text = "<" + (flgdData.Col - 1 + 1) + ">1" + strUnit + "= " + ppm + Common.GetResourceStr(6);
-						(m_pParent.lblMmPerPulse).Text = "<" + (flgdData.Col - 1 + 1) + ">1" + Common.GetResourceStr(6) + " = " + dmm.ToString("F3") + strUnit;
+						m_pParent.lblPulsePerMm.Text = "<" + (flgdData.Col - 1 + 1) + ">1" + strUnit + "= " + ppm + Common.GetResourceStr(6);
+						m_pParent.lblMmPerPulse.Text = "<" + (flgdData.Col - 1 + 1) + ">1" + Common.GetResourceStr(6) + " = " + dmm.ToString("F3") + strUnit;
 					}
 
 					break;
